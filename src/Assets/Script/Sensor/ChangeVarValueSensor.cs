@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChangeVarValueSensor : MonoBehaviour {
+    public Variable variable;
+    public float value;
+
+    public enum Variable {
+        ChangeLineDist,
+        MaxEngineForce
+    }
+}

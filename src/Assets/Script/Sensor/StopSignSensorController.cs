@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StopSignSensorController : MonoBehaviour
+{
+    public Vector3 stopPoint;
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum BlinkerMode {OFF, LEFT = -1, RIGHT = 1}

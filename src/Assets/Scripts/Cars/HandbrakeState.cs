@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum HandbrakeState { ON, OFF}

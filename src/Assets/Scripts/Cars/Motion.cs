@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum Motion {STANDING, ACCELERATING, MOVING, DECELERATING, DEAD, STOPPING}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum Movement { STRAIGHT, TURN, CHANGE_LINE }

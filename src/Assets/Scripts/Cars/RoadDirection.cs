@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum RoadDirection {DOWN, LEFT, RIGTH, UP}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum TLColor {RED, YELLOW, GREEN}
