@@ -1,11 +1,5 @@
 using UnityEngine;
 
-public enum TLColor {
-  RED,
-  YELLOW,
-  GREEN
-}
-
 public class BlinkingTrafficLightController : MonoBehaviour {
   //  constants
   public   Color    baseColor   = Color.yellow;

@@ -9,7 +9,7 @@ public class GameController : MonoBehaviour
   [SerializeField] protected bool debug;
 
   // reference to PlayerController (unity editor)
-  [SerializeField] protected PlayerController playerController;
+  [SerializeField] protected PlayerCar playerController;
 
   // progress of terrain generation/scene loading (range 0..1)
   [SerializeField] protected Slider progressSlider;
@@ -251,7 +251,7 @@ public class GameController : MonoBehaviour
     if (!alreadyLoaded)
     {
       // check player motion, must stop before terrain generation
-      if (playerController.GetMotion() != PlayerMotion.STOP && forceToStop)
+      if (playerController.motion != Motion.STANDING && forceToStop)
       {
         playerController.ForceStop();
         isPlayerForcedToStop = true;

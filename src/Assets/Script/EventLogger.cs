@@ -2,43 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-public enum ScoreEventType {
-	WAIT_FOR_PARKING,
-	CHECK_LEFT_WINDOW,
-	CHECK_LEFT_WINDOW_ON_START,							// Check left window on start in sense of looking before engine start
-	CHECK_LEFT_MIRROR,
-	CHECK_RIGHT_WINDOW,
-	CHECK_RIGHT_MIRROR,
-	SWITCH_RIGHT_BLINKER_ON,
-	SWITCH_RIGHT_BLINKER_OFF,
-	SWITCH_LEFT_BLINKER_ON,
-	SWITCH_LEFT_BLINKER_OFF,
-	ACCELERATE,
-	CHECK_LEFT_RIGHT_WINDOWS,
-	CHECK_REAR_MIRROR,
-	SWITCH_RELASE_HANDBREAK,
-	SWITCH_APPLY_HANDBREAK,
-	SWITCH_START_ENGINE,
-	SWITCH_STOP_ENGINE,
-	SWITCH_FASTEN,
-	SWITCH_LIGHT_ON,
-	BRAKE,
-	PASS_BY_CRITICAL_POINT
-}
-
-public enum ScoreEventSequenceType {
-	Start,
-	ErsteAmpel,
-	Seitenstrasse1,
-	Stop,
-	Kreuzung,
-	Kreisvortritt,
-	Seitenstrasse2,
-	ZweiteAmpel,
-	Parkieren
-}
-
-
 [Serializable]
 public class ScoreEvent {
 	public ScoreEventType type;

@@ -333,8 +333,8 @@ public class PlayerCar : MonoBehaviour, TrafficLigtSwitchEventHandler, TrafficCo
 
 	protected void _LogBlinkerMode() {
 		var mode = BlinkerIndicatorController.instance.mode;
-		if (mode != BlinkerMode.NONE) {
-			logger.Log(mode == BlinkerMode.LEFT ? ScoreEventType.LEFT_BLINKER_ON : ScoreEventType.RIGHT_BLINKER_ON);
+		if (mode != BlinkerMode.OFF) {
+			logger.Log(mode == BlinkerMode.LEFT ? ScoreEventType.SWITCH_LEFT_BLINKER_ON : ScoreEventType.SWITCH_RIGHT_BLINKER_ON);
 		}
 	}
 

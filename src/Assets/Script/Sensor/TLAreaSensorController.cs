@@ -29,7 +29,7 @@ public class TLAreaSensorController : MonoBehaviour {
             trafficLightController.RemoveTrafficLigtSwitchEventHandler(eventHandler);
         }
 		if (other.CompareTag("Player")) {
-			if (trafficLightController.GetCurrentColor(tlNumber) == TrafficLightColor.RED) {
+			if (trafficLightController.GetCurrentColor(tlNumber) == TLColor.RED) {
 				tutor.PlayErrorMessage(TutorMessage.E_REDLIGHT);
 			}
 		}
