@@ -115,7 +115,7 @@ public static partial class Scenes
       GameObject group = UI(seq.group, ui.transform);
       positions.Add(group.Add<UIElementPositionController>(("transform", group.transform),
         ("loacalPositionList", new[] { new Vector3(300, 0, 0), new Vector3(340, 0, 0), new Vector3(320, 0, 0), new Vector3(290, 0, 0) })));
-      int displayed = Array.FindAll(seq.events.Split(';'), e => !e.Split(' ')[0].Contains("-") && e.Trim() != "").Length;
+      int displayed = Array.FindAll(seq.events.Split(';'), e => !e.Trim().Split(' ')[0].Contains("-")).Length;
       Image[] images = new Image[displayed];
       for (int i = 0; i < displayed; i++)
         images[i] = Image("Check" + i, group.transform);

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Snapshot
 {
-  private static string F(float v) { return v.ToString("F2", CultureInfo.InvariantCulture); }
+  private static string F(float v) { return (Math.Abs(v) < 0.005f ? 0f : v).ToString("F2", CultureInfo.InvariantCulture); }
 
   private static string Pos(Transform t) { return "(" + F(t.position.x) + ", " + F(t.position.z) + ") heading " + F(t.eulerAngles.y); }
 

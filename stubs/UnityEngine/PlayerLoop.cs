@@ -92,12 +92,7 @@ namespace UnityEngine
 
       SceneManager.ProcessPending();
 
-      foreach (Component c in components.ToArray())
-        if (c is MonoBehaviour b && b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.live)
-        {
-          b.started = true;
-          Send(b, "Start");
-        }
+      StartNew();
 
       Physics.Simulate();
 
@@ -114,11 +109,23 @@ namespace UnityEngine
           Advance(co);
       coroutines.RemoveAll(co => co.done);
 
+      StartNew();
       Camera.RenderAll();
 
       foreach (Object obj in destroyQueue.ToArray())
         DestroyNow(obj);
       destroyQueue.Clear();
+    }
+
+    // Start, before a behaviour's first Update or render
+    private static void StartNew()
+    {
+      foreach (Component c in components.ToArray())
+        if (c is MonoBehaviour b && b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.live)
+        {
+          b.started = true;
+          Send(b, "Start");
+        }
     }
 
     // Scenes are awakened once all their objects are built, as Unity loads them.

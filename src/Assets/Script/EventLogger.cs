@@ -85,7 +85,7 @@ public class ScoreEventLogger: ScriptableObject {
 	}
 
 	public void Log(ScoreEventType scoreEventType) {
-		if (_currentEventSequenceType == ScoreEventSequenceType.Start)
+		if (_currentEventSequenceType == ScoreEventSequenceType.None)
 			return;
 		
 		bool[] scores = _scoreList[currentEventSequenceType];

@@ -5,7 +5,38 @@ public class OldEventLogger {
 	protected int currentEventSequenceIdx;
 	protected GameController gameController;
 	protected static OldEventLogger eventLogger = null;
-	protected ScoreEventType[][] eventSeq = new ScoreEventType[0][];
+	protected ScoreEventType[][] eventSeq = {
+		new ScoreEventType[] {	// Start
+			ScoreEventType.FASTEN, ScoreEventType.START_ENGINE, ScoreEventType.SWITCH_HEADLIGHT_ON, ScoreEventType.RELEASE_HANDBRAKE,
+			ScoreEventType.PRESS_BRAKE, ScoreEventType.ENGINE_MODE_DRIVE, ScoreEventType.SWITCH_LEFT_BLINKER_ON, ScoreEventType.LOOK_AT_REAR_MIRROR,
+			ScoreEventType.LOOK_AT_LEFT_MIRROR, ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.PASS_BY_CRITICAL_POINT
+		},
+		new ScoreEventType[] {	// Erste Ampel
+			ScoreEventType.SWITCH_RIGHT_BLINKER_ON, ScoreEventType.LOOK_AT_REAR_MIRROR, ScoreEventType.LOOK_AT_RIGHT_MIRROR, ScoreEventType.LOOK_AT_RIGHT_WINDOW,
+			ScoreEventType.GREEN_TRAFFIC_LIGHT_ON, ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.PASS_BY_CRITICAL_POINT, ScoreEventType.SWITCH_RIGHT_BLINKER_OFF
+		},
+		new ScoreEventType[] { ScoreEventType.LOOK_AT_RIGHT_WINDOW },	// Seitenstr. 1
+		new ScoreEventType[] {	// Stop
+			ScoreEventType.SWITCH_RIGHT_BLINKER_ON, ScoreEventType.LOOK_AT_REAR_MIRROR, ScoreEventType.LOOK_AT_RIGHT_MIRROR, ScoreEventType.LOOK_AT_RIGHT_WINDOW,
+			ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.SPEED_BECAME_ZERO, ScoreEventType.PASS_BY_CRITICAL_POINT, ScoreEventType.SWITCH_RIGHT_BLINKER_OFF
+		},
+		new ScoreEventType[] { ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.LOOK_AT_RIGHT_WINDOW },	// KreG
+		new ScoreEventType[] {	// KreisV
+			ScoreEventType.SWITCH_RIGHT_BLINKER_ON, ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.LOOK_AT_REAR_MIRROR, ScoreEventType.LOOK_AT_RIGHT_MIRROR,
+			ScoreEventType.LOOK_AT_RIGHT_WINDOW, ScoreEventType.PASS_BY_CRITICAL_POINT, ScoreEventType.PASS_BY_CRITICAL_POINT, ScoreEventType.SWITCH_RIGHT_BLINKER_OFF
+		},
+		new ScoreEventType[] { ScoreEventType.LOOK_AT_RIGHT_WINDOW },	// Seitenstr. 2
+		new ScoreEventType[] {	// Zweite Ampel
+			ScoreEventType.SWITCH_RIGHT_BLINKER_ON, ScoreEventType.LOOK_AT_REAR_MIRROR, ScoreEventType.LOOK_AT_RIGHT_MIRROR, ScoreEventType.LOOK_AT_RIGHT_WINDOW,
+			ScoreEventType.GREEN_TRAFFIC_LIGHT_ON, ScoreEventType.LOOK_AT_LEFT_WINDOW, ScoreEventType.PEDESTRIAN_PASSED_BY, ScoreEventType.PASS_BY_CRITICAL_POINT,
+			ScoreEventType.SWITCH_RIGHT_BLINKER_OFF, ScoreEventType.ACCELERATE
+		},
+		new ScoreEventType[] {	// Parkieren
+			ScoreEventType.SWITCH_RIGHT_BLINKER_ON, ScoreEventType.LOOK_AT_REAR_MIRROR, ScoreEventType.LOOK_AT_RIGHT_MIRROR, ScoreEventType.LOOK_AT_RIGHT_WINDOW,
+			ScoreEventType.PASS_BY_CRITICAL_POINT, ScoreEventType.PRESS_BRAKE, ScoreEventType.SWITCH_RIGHT_BLINKER_OFF, ScoreEventType.ENGINE_MODE_PARK,
+			ScoreEventType.STOP_ENGINE, ScoreEventType.APPLY_HANDBRAKE, ScoreEventType.WAIT_FOR_PARKING
+		}
+	};
 
 	protected bool[][] isCriticalEvent = {
 		new bool[] {false, false, false, false, false, false, false, false, false, false, true},					// Start
