@@ -43,3 +43,20 @@ public class Sim
 
   public static T Find<T>() where T : class { return Game.Find<T>(); }
 }
+
+public static class SimExtensions
+{
+  public static PlayerCar Player(this Sim sim) { return Sim.Find<PlayerCar>(); }
+
+  public static PlayerCarEngine Engine(this Sim sim) { return (PlayerCarEngine)sim.Player().Get("engine"); }
+
+  // puts the player car at (x, z) heading north, as if it had driven there
+  public static Sim Place(this Sim sim, float x, float z, float heading = 0f)
+  {
+    sim.Player().transform.position = new Vector3(x, 0f, z);
+    sim.Player().transform.rotation = Quaternion.Euler(0f, heading, 0f);
+    return sim;
+  }
+
+  public static Vector3 Position(this Sim sim) { return sim.Player().transform.position; }
+}
