@@ -14,6 +14,7 @@ public static partial class Scenes
     Obj("Road", null, 0f, 200f).Rend("asphalt");
     RoadSensors(c.logger);
     RouteScoring(c.logger);
+    Pedestrians(c.logger, TrafficLights());
   }
 
   private static PlayerCar PlayerCarWithDashboard(Common c)
@@ -123,7 +124,7 @@ public static partial class Scenes
         ("eventSequenceType", part.Item1), ("logger", logger));
     (ScoreEventSequenceType, float, float)[] criticalPoints =
     {
-      (ScoreEventSequenceType.Start, 0f, 30f), (ScoreEventSequenceType.ErsteAmpel, 0f, 160f),
+      (ScoreEventSequenceType.Start, 0f, 30f), (ScoreEventSequenceType.ErsteAmpel, 0f, 168f),
       (ScoreEventSequenceType.StopSignal, 0f, 210f), (ScoreEventSequenceType.Kreisvortritt, 0f, 290f),
       (ScoreEventSequenceType.Kreisvortritt, 0f, 300f), (ScoreEventSequenceType.ZweiteAmpel, 0f, 345f),
       (ScoreEventSequenceType.Parkieren, 30f, 410f)

@@ -17,7 +17,7 @@ public static class Snapshot
   private static string Emission(Renderer r)
   {
     Color c = r.sharedMaterial.GetColor("_EmissionColor");
-    return c.r > 0.5f ? "lit" : "dark";
+    return Math.Max(c.r, Math.Max(c.g, c.b)) > 0.5f ? "lit" : "dark";
   }
 
   private static string Labels(UnityEngine.Object screen)
@@ -102,5 +102,11 @@ public static class Snapshot
   // lines of the other jobs' objects
   private static void Extra(Action<string> line)
   {
+    TrafficLightController[] lights = UnityEngine.Object.FindObjectsOfType<TrafficLightController>();
+    if (lights.Length > 0)
+      line("traffic lights: " + string.Join(", ", lights.Select(l => l.name + " " + l.GetCurrentColor(1)
+        + (l.isDouble ? "/" + l.GetCurrentColor(2) : "") + (l.blinkingTL != null ? " blinking " + Emission(l.blinkingTL.lenseRenderer) : ""))));
+    foreach (PedestrianController p in UnityEngine.Object.FindObjectsOfType<PedestrianController>())
+      line("pedestrian " + p.name + " " + Pos(p.transform) + " " + (p.GetComponent<Animation>().IsPlaying("walk") ? "walk" : "idle"));
   }
 }
