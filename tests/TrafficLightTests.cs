@@ -85,7 +85,7 @@ public class TrafficLightTests
   [Fact]
   public void LeavingTheAreaOnRedWarnsThePlayerOnly()
   {
-    Sim sim = new Sim().Drive().Place(0f, 140f).Run("hold UpArrow\nwait 3");
+    Sim sim = new Sim().Drive().Place(0f, 146f).Run("hold UpArrow\nwait 4");
     Assert.Contains("tutor warning: Die Ampel stand auf Rot!", sim.Output);
     int warnings = sim.Output.Split("tutor warning").Length;
 
@@ -100,7 +100,7 @@ public class TrafficLightTests
     Assert.Equal(warnings, sim.Output.Split("tutor warning").Length);
 
     Light("C1P3").Switch(1, TLColor.GREEN);
-    sim.Place(0f, 140f).Run("wait 0.1").Place(0f, 150f).Run("wait 0.1");
+    sim.Place(0f, 140f).Run("wait 0.1").Place(0f, 155f).Run("wait 0.1");
     Assert.Equal(warnings, sim.Output.Split("tutor warning").Length);
   }
 
