@@ -15,6 +15,18 @@ public static partial class Scenes
     RoadSensors(c.logger);
     RouteScoring(c.logger);
     Pedestrians(c.logger, TrafficLights());
+    TerrainSensors(c.gameController);
+  }
+
+  // places whose terrain scenes are not loaded at the start
+  private static void TerrainSensors(GameController gameController)
+  {
+    Sensor("SceneLoadSensor", 0f, 65f, 8f, 1f).Add<SceneLoadSensorController>(("gameController", gameController),
+      ("loadScenePlace", SceneLoadPlace.STOP_SIGN), ("unloadScenePlace", SceneLoadPlace.CROSSROAD_H1V1));
+    GameObject forced = Sensor("SceneLoadSensorForcedStop", 120f, 410f, 8f, 1f);
+    forced.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+    forced.Add<SceneLoadSensorController>(("gameController", gameController), ("forceToStop", true),
+      ("loadScenePlace", SceneLoadPlace.CROSSROAD_H1V1), ("unloadScenePlace", SceneLoadPlace.CROSSROAD_H3V6));
   }
 
   private static PlayerCar PlayerCarWithDashboard(Common c)

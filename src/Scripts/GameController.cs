@@ -170,6 +170,12 @@ public class GameController : MonoBehaviour
     tutor = GameObject.FindWithTag(Tags.TUTOR).GetComponent<TutorController>();
 
     StartCoroutine(CalcFPS());
+
+    // show "Please wait..." message while the trail terrains are loaded
+    LoadScene(initialSceneNameList, false);
+    progressSlider.value = 0.0f;
+    sceneLoadMessagePanel.enabled = true;
+    StartCoroutine(LoadScenes());
   }
 
   // Update is called once per frame
@@ -255,7 +261,6 @@ public class GameController : MonoBehaviour
       {
         playerController.ForceStop();
         isPlayerForcedToStop = true;
-        return;
       }
 
       isSceneLoaded = false;
@@ -301,6 +306,64 @@ public class GameController : MonoBehaviour
     unloadedSceneNameIdx = -1;
 
     unloadSceneNameList = sceneToUnloadListList[idx];
+  }
+
+  // loads the scenes of the load list additively one after another (once the player car 
+  // stands if it was forced to stop), then unloads the scenes of the unload list
+  private IEnumerator LoadScenes()
+  {
+    while (true)
+    {
+      if (!isSceneLoaded && !(isPlayerForcedToStop && playerController.motion != Motion.STANDING))
+      {
+        loadedSceneNameIdx++;
+        progressSlider.value = (float)loadedSceneNameIdx / loadSceneNameList.Length;
+
+        if (loadedSceneNameIdx < loadSceneNameList.Length)
+        {
+          string sceneName = loadSceneNameList[loadedSceneNameIdx];
+          if (!SceneManager.GetSceneByName(sceneName).isLoaded)
+          {
+            asyncOperation = SceneManager.LoadSceneAsync(sceneName, LoadSceneMode.Additive);
+            yield return asyncOperation;
+          }
+        }
+        else
+        {
+          isSceneLoaded = true;
+          initialSceneLoaded = true;
+          sceneLoadMessagePanel.enabled = false;
+
+          if (isPlayerForcedToStop)
+          {
+            isPlayerForcedToStop = false;
+            playerController.EnableMovingAfterForcedStop();
+          }
+        }
+      }
+      else if (isSceneLoaded && !isSceneUnloaded)
+      {
+        unloadedSceneNameIdx++;
+
+        if (unloadedSceneNameIdx < unloadSceneNameList.Length)
+        {
+          // scenes which are not loaded are passed over
+          asyncOperation = SceneManager.UnloadSceneAsync(unloadSceneNameList[unloadedSceneNameIdx]);
+          if (asyncOperation != null)
+          {
+            yield return asyncOperation;
+          }
+        }
+        else
+        {
+          isSceneUnloaded = true;
+        }
+      }
+      else
+      {
+        yield return null;
+      }
+    }
   }
 
   private IEnumerator CalcFPS()
