@@ -36,7 +36,7 @@ public class Game
     PlayerLoop.Reset();
     PlayerLoop.stepSeconds = FRAME_STEP;
     Application.quitRequested = false;
-    UnityEngine.Random.InitState(1);
+    UnityEngine.Random.InitState(3);
     Input.buttons.Clear();
     foreach (var button in inputManager)
       Input.buttons[button.Key] = button.Value;

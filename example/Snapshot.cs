@@ -106,6 +106,9 @@ public static class Snapshot
     if (lights.Length > 0)
       line("traffic lights: " + string.Join(", ", lights.Select(l => l.name + " " + l.GetCurrentColor(1)
         + (l.isDouble ? "/" + l.GetCurrentColor(2) : "") + (l.blinkingTL != null ? " blinking " + Emission(l.blinkingTL.lenseRenderer) : ""))));
+    foreach (AICarStateController car in UnityEngine.Object.FindObjectsOfType<AICarStateController>())
+      line("car " + car.GetInstanceID() + " " + Pos(car.transform) + " motion " + car.motion + " state " + car.Get<AICarState>("currentState").name
+        + (car.waitForCrossroadPermission ? " waiting for permission" : ""));
     foreach (PedestrianController p in UnityEngine.Object.FindObjectsOfType<PedestrianController>())
       line("pedestrian " + p.name + " " + Pos(p.transform) + " " + (p.GetComponent<Animation>().IsPlaying("walk") ? "walk" : "idle"));
   }

@@ -50,8 +50,11 @@ public static partial class Scenes
     // the player's approaches: the first light, and the second one (ZweiteAmpel) on car light 4
     Sensor("TLArea", 0f, 129f, 4f, 38f).Add<TLAreaSensorController>(("carStopPoint", V(0f, 148f)), ("tlNumber", 1), ("trafficLightController", c1p3));
     Sensor("TLArea2", 0f, 327f, 4f, 10f).Add<TLAreaSensorController>(("carStopPoint", V(0f, 332f)), ("tlNumber", 1), ("trafficLightController", c4p1));
+    AITraffic(Light2C3(area));
     return (p1, p3);
   }
+
+  private static TrafficLightController Light2C3(GameObject area) { return area.GetComponent<TrafficLightSwitchController>().Get<TrafficLightController>("trafficLightC2C3"); }
 
   private static void Pedestrians(ScoreEventLogger logger, (TrafficLightController, TrafficLightController) lights)
   {

@@ -122,6 +122,8 @@ namespace UnityEngine
     internal static void Simulate()
     {
       List<Collider> cols = LiveColliders();
+      Bounds[] bounds = cols.ConvertAll(c => c.bounds).ToArray();
+      Rigidbody[] bodies = cols.ConvertAll(c => c.attachedRigidbody).ToArray();
       var now = new List<(Collider, Collider)>();
       for (int i = 0; i < cols.Count; i++)
         for (int j = i + 1; j < cols.Count; j++)
@@ -129,18 +131,20 @@ namespace UnityEngine
           Collider a = cols[i], b = cols[j];
           if (!a.isTrigger && !b.isTrigger)
             continue;
-          Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-          if ((ra == null && rb == null) || ra == rb)
+          Rigidbody ra = bodies[i], rb = bodies[j];
+          if ((ReferenceEquals(ra, null) && ReferenceEquals(rb, null)) || ReferenceEquals(ra, rb))
             continue;
-          if (a.bounds.Overlaps(b.bounds))
+          if (bounds[i].Overlaps(bounds[j]))
             now.Add((a, b));
         }
-      var before = touching;
+      var before = new HashSet<(Collider, Collider)>(touching);
+      var after = new HashSet<(Collider, Collider)>(now);
+      var old = touching;
       touching = now;
       foreach (var pair in now)
         Notify(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
-      foreach (var pair in before)
-        if (!now.Contains(pair) && pair.Item1.gameObject.live && pair.Item2.gameObject.live)
+      foreach (var pair in old)
+        if (!after.Contains(pair) && pair.Item1.gameObject.live && pair.Item2.gameObject.live)
           Notify(pair, "OnTriggerExit");
     }
 

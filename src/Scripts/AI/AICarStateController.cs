@@ -139,6 +139,11 @@ public class AICarStateController : MonoBehaviour, TrafficLigtSwitchEventHandler
 	public Vector3 stopPoint {
 		set {
 			_stopPoint = value;
+			// brake to the new stop point (its distance must be longer than half the car)
+			float distance = Vector3.Distance (transform.position, value);
+			if (distance > _car.length * 0.5f) {
+				_car.StopAfterDistance (distance);
+			}
 		}
 		get {
 			return _stopPoint;

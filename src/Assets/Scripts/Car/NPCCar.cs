@@ -90,6 +90,10 @@ public class NPCCar : MonoBehaviour
     public void Accelerate()
     {
         _engine.Accelerate();
+
+        // Moving straight ends when the car stands (a turn goes on by itself).
+        if( _movement == Movement.STRAIGHT )
+            StartCoroutine( MoveForward() );
     }
 
     /// <summary>

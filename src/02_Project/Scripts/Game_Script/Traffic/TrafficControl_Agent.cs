@@ -73,6 +73,7 @@ public class TrafficControl_Agent : MonoBehaviour {
         }
         else {
             vehicle.frontVehicle = _vehicleList.Last;
+            _vehicleList.Last.rearVehicle = vehicle;
         }
         
         _vehicleList.Add(vehicle);
