@@ -54,7 +54,7 @@ public class CrossroadTests
   [Fact]
   public void CrossroadRefusesWhileAHigherPriorityRouteIsPendingOrConfirmedNearAndCancelsLowerOnes()
   {
-    Sim sim = new Sim().Run("wait 0.1");
+    Sim sim = new Sim().Run("wait 0.1\npress Return");
     TrafficControl_Crossroad crossroad = Sim.Find<TrafficControl_Crossroad>();
     TrafficControl_Agent eastAgent = Named<TrafficControl_Agent>("AgentEastbound"), northAgent = Named<TrafficControl_Agent>("AgentNorthbound");
     TrafficControl_Crossroad_Route east = Named<TrafficControl_Crossroad_Route>("RouteEastbound"), north = Named<TrafficControl_Crossroad_Route>("RouteNorthbound");
