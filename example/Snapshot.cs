@@ -109,6 +109,14 @@ public static class Snapshot
     foreach (AICarStateController car in UnityEngine.Object.FindObjectsOfType<AICarStateController>())
       line("car " + car.GetInstanceID() + " " + Pos(car.transform) + " motion " + car.motion + " state " + car.Get<AICarState>("currentState").name
         + (car.waitForCrossroadPermission ? " waiting for permission" : ""));
+    foreach (CarController car in UnityEngine.Object.FindObjectsOfType<CarController>())
+      line("classic car " + car.name + " " + Pos(car.transform) + " motion " + car.motion + " movement " + car.GetMovement()
+        + " turning " + car.GetTurnDirection() + " " + car.Get("roadSituation"));
+    PlayerController classic = Game.Find<PlayerController>();
+    if (classic != null)
+      line("classic player car " + Pos(classic.transform) + " motion " + classic.GetMotion() + " movement " + classic.GetMovement()
+        + " engine " + classic.Get("engineState") + " mode " + classic.Get("engineMode") + " handbrake " + classic.Get("handbrakeState")
+        + "; info " + classic.infoPanel.text.Replace("\n", " "));
     foreach (PedestrianController p in UnityEngine.Object.FindObjectsOfType<PedestrianController>())
       line("pedestrian " + p.name + " " + Pos(p.transform) + " " + (p.GetComponent<Animation>().IsPlaying("walk") ? "walk" : "idle"));
   }

@@ -27,7 +27,8 @@ public static partial class Scenes
     };
   }
 
-    private static (TrafficLightController, TrafficLightController) TrafficLights()
+    // the ten lights of a crossroad at (x, z), and their switch on the player's road at switchZ
+  private static TrafficLightSwitchController TrafficLightSet(float x, float z, float switchZ)
   {
     const TLColor R = TLColor.RED, Y = TLColor.YELLOW, G = TLColor.GREEN;
     TrafficLightStateList cycle = ScriptableObject.CreateAsset<TrafficLightStateList>(("_stateList", new[]
@@ -35,26 +36,31 @@ public static partial class Scenes
       Phase(6f, R, G, G, R), Phase(2f, R, Y, R, R), Phase(1f, Y, R, R, R),
       Phase(6f, G, R, R, G), Phase(2f, Y, R, R, R), Phase(1f, R, Y, R, R)
     }));
-    TrafficLightController c1p3 = Light("C1P3", 3f, 148f, true, 2), c4p1 = Light("C4P1", -3f, 172f, true, 2);
-    TrafficLightController p1 = Light("P1", -7f, 151f, false, 1), p3 = Light("P3", 7f, 151f, false, 1);
+    TrafficLightController c1p3 = Light("C1P3", x + 3f, z - 12f, true, 2);
     GameObject blinking = Obj("BlinkingArrow", c1p3.transform);
     c1p3.blinkingTL = blinking.Add<BlinkingTrafficLightController>(("lenseRenderer", blinking.Rend("lamp")),
       ("parentTLColor", TLColor.RED), ("parentTLNumber", 1));
-    GameObject area = Sensor("TrafficLightSwitch", 0f, 100f, 4f, 4f);
-    area.Add<TrafficLightSwitchController>(("trafficLightC1P3", c1p3), ("trafficLightC2C3", Light("C2C3", -12f, 157f, true)),
-      ("trafficLightC4P1", c4p1), ("trafficLightC5C6", Light("C5C6", 12f, 163f, true)), ("trafficLightP1", p1),
-      ("trafficLightP2L", Light("P2L", -9f, 166f, false, 1)), ("trafficLightP2R", Light("P2R", 9f, 166f, false, 1)),
-      ("trafficLightP3", p3), ("trafficLightP4L", Light("P4L", -9f, 154f, false, 1)), ("trafficLightP4R", Light("P4R", 9f, 154f, false, 1)),
+    GameObject area = Sensor("TrafficLightSwitch", 0f, switchZ, 4f, 4f);
+    return area.Add<TrafficLightSwitchController>(("trafficLightC1P3", c1p3), ("trafficLightC2C3", Light("C2C3", x - 12f, z - 3f, true)),
+      ("trafficLightC4P1", Light("C4P1", x - 3f, z + 12f, true, 2)), ("trafficLightC5C6", Light("C5C6", x + 12f, z + 3f, true)),
+      ("trafficLightP1", Light("P1", x - 7f, z - 9f, false, 1)), ("trafficLightP2L", Light("P2L", x - 9f, z + 6f, false, 1)),
+      ("trafficLightP2R", Light("P2R", x + 9f, z + 6f, false, 1)), ("trafficLightP3", Light("P3", x + 7f, z - 9f, false, 1)),
+      ("trafficLightP4L", Light("P4L", x - 9f, z - 6f, false, 1)), ("trafficLightP4R", Light("P4R", x + 9f, z - 6f, false, 1)),
       ("_stateList", cycle));
+  }
+
+  private static (TrafficLightController, TrafficLightController) TrafficLights()
+  {
+    TrafficLightSwitchController lights = TrafficLightSet(0f, 160f, 100f);
+    TrafficLightController c1p3 = lights.Get<TrafficLightController>("trafficLightC1P3");
 
     // the player's approaches: the first light, and the second one (ZweiteAmpel) on car light 4
     Sensor("TLArea", 0f, 129f, 4f, 38f).Add<TLAreaSensorController>(("carStopPoint", V(0f, 148f)), ("tlNumber", 1), ("trafficLightController", c1p3));
-    Sensor("TLArea2", 0f, 327f, 4f, 10f).Add<TLAreaSensorController>(("carStopPoint", V(0f, 332f)), ("tlNumber", 1), ("trafficLightController", c4p1));
-    AITraffic(Light2C3(area));
-    return (p1, p3);
+    Sensor("TLArea2", 0f, 327f, 4f, 10f).Add<TLAreaSensorController>(("carStopPoint", V(0f, 332f)), ("tlNumber", 1),
+      ("trafficLightController", lights.Get<TrafficLightController>("trafficLightC4P1")));
+    AITraffic(lights.Get<TrafficLightController>("trafficLightC2C3"));
+    return (lights.Get<TrafficLightController>("trafficLightP1"), lights.Get<TrafficLightController>("trafficLightP3"));
   }
-
-  private static TrafficLightController Light2C3(GameObject area) { return area.GetComponent<TrafficLightSwitchController>().Get<TrafficLightController>("trafficLightC2C3"); }
 
   private static void Pedestrians(ScoreEventLogger logger, (TrafficLightController, TrafficLightController) lights)
   {

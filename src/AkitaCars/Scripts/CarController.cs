@@ -185,7 +185,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         }
         else if (other.CompareTag("Player") || other.CompareTag("Car"))
         {
-            Car c = other.GetComponent<CarController>();
+            Car c = other.GetComponent<Car>();
             float myAngryAngle = Vector3.Angle(transform.forward, new Vector3 
                 (
                     c.GetPosition().x - transform.position.x, 
@@ -248,6 +248,12 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 motion = Motion.ACCELERATING;
                 hitCar = null;
                 if (rearCar != null) {rearCar.OnFrontCarAccelerate();}
+            }
+            // Стоим у знака "Стоп" STOP_DURATION, затем едем дальше
+            if (stopTimer > 0f && motion == Motion.STANDING)
+            {
+                stopTimer -= Time.deltaTime;
+                if (stopTimer <= 0f) {StartMoving();}
             }
         }
     }
