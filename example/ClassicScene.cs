@@ -106,20 +106,22 @@ public static partial class Scenes
     RoundaboutCrossroadController roundabout = ring.AddComponent<RoundaboutCrossroadController>();
     Vector3[] stopPoints = { V(398f, 318f), V(385f, 300f), V(402f, 288f), V(415f, 307f) };
     Vector3[] areas = { V(408f, 312f), V(396f, 308f), V(396f, 298f), V(404f, 294f) };
-    Vector3[] sensors = { V(398f, 330f), V(370f, 300f), V(402f, 270f), V(430f, 307f) };
+    Vector3[] sensors = { V(398f, 334f), V(369f, 300f), V(402f, 272f), V(431f, 307f) };
     float[] headings = { 180f, 90f, 0f, 270f };
     var areaList = new RoundaboutAreaSensorController[4];
     for (int i = 0; i < 4; i++)
     {
       areaList[i] = Sensor("RingArea" + i, areas[i].x, areas[i].z, 8f, 8f).Add<RoundaboutAreaSensorController>(
         ("crossroadController", roundabout), ("index", i));
-      ClassicSensor("RingSensor" + i, sensors[i].x, sensors[i].z, headings[i], null, 3f).Add<RoundaboutSensorController>(
-        ("crossroadController", roundabout), ("index", i));
+      GameObject approach = Sensor("RingSensor" + i, sensors[i].x, sensors[i].z, 3f, 26f);
+      approach.transform.rotation = Quaternion.Euler(0f, headings[i], 0f);
+      approach.Add<RoundaboutSensorController>(("crossroadController", roundabout), ("index", i));
     }
     roundabout.Set("roadStopPoint", stopPoints).Set("areaList", areaList);
-    CarController ringCar = ClassicCar("RoundaboutCar", 402f, 225f, 0f, 0f);
+    CarController ringCar = ClassicCar("RoundaboutCar", 402f, 215f, 0f, 0f);
+    CarController ringTraffic = ClassicCar("RingTrafficCar", 335f, 300f, 90f, 0f);
 
     // the waiting cars start when the player passes
-    Sensor("StartCarsSensor", 0f, 10f, 8f, 1f).Add<StartCarsSensorController>(("cars", new[] { secondary, stopCar1, stopCar2, ringCar }));
+    Sensor("StartCarsSensor", 0f, 10f, 8f, 1f).Add<StartCarsSensorController>(("cars", new[] { secondary, stopCar1, stopCar2, ringCar, ringTraffic }));
   }
 }
