@@ -46,11 +46,9 @@ public static partial class Scenes
     car.AddComponent<Rigidbody>();
     car.Rend("car-body");
     car.Add<NPCCar>(("engineCharacteristics", ScriptableObject.CreateInstance<CarEngineCharacteristics>()));
-    Func<string, Renderer> lamp = name => Obj(name, car.transform).Rend("lights-off");
-    car.GetComponent<CarLights>().Set("lightStop", lamp("LightStop")).Set("lightTurnLeftFront", lamp("LightTurnLeftFront"))
-      .Set("lightTurnLeftBack", lamp("LightTurnLeftBack")).Set("lightTurnRightFront", lamp("LightTurnRightFront"))
-      .Set("lightTurnRightBack", lamp("LightTurnRightBack")).Set("materialLightsOff", new Material("lights-off"))
-      .Set("materialLightsOn", new Material("lights-on"));
+    CarLights lights = car.GetComponent<CarLights>();
+    foreach (var field in CarLamps(car))
+      lights.Set(field.Item1, field.Item2);
     car.Add<AICarStateController>(("currentState", states.moveForward), ("remainInState", states.remain));
     car.AddComponent<CarRemover>();
     car.Add<CarColor>(("randomColor", true));

@@ -14,11 +14,19 @@ public static partial class Scenes
     GameObject go = Obj(name, null, x, z, heading, "Car");
     go.Box(1.8f, 4.6f, true);
     go.AddComponent<Rigidbody>();
-    Func<string, Renderer> lamp = part => Obj(part, go.transform).Rend("lights-off");
-    return go.Add<CarController>(("lightStop", lamp("LightStop")), ("lightTurnLeftFront", lamp("LightTurnLeftFront")),
-      ("lightTurnLeftBack", lamp("LightTurnLeftBack")), ("lightTurnRightFront", lamp("LightTurnRightFront")),
-      ("lightTurnRightBack", lamp("LightTurnRightBack")), ("materialLightsOff", new Material("lights-off")),
-      ("materialLightsOn", new Material("lights-on")), ("currentEngineForceLimit", force), ("maxEngineForce", force));
+    return go.Add<CarController>(CarLamps(go)).Set("currentEngineForceLimit", force).Set("maxEngineForce", force);
+  }
+
+  // a car's five lamps and their two materials, as CarController and CarLights name them
+  private static (string, object)[] CarLamps(GameObject car)
+  {
+    Func<string, Renderer> lamp = part => Obj(part, car.transform).Rend("lights-off");
+    return new (string, object)[]
+    {
+      ("lightStop", lamp("LightStop")), ("lightTurnLeftFront", lamp("LightTurnLeftFront")), ("lightTurnLeftBack", lamp("LightTurnLeftBack")),
+      ("lightTurnRightFront", lamp("LightTurnRightFront")), ("lightTurnRightBack", lamp("LightTurnRightBack")),
+      ("materialLightsOff", new Material("lights-off")), ("materialLightsOn", new Material("lights-on"))
+    };
   }
 
   private static TCAreaSensorController Lane(string name, float x, float z, float heading, float length, RoadDirection direction,

@@ -62,8 +62,7 @@ public static class Snapshot
       GameObject ui = score.transform.Find("UI").gameObject;
       line("score panel " + (ui.activeSelf ? "shown" : "hidden"));
       if (ui.activeSelf)
-        foreach (string group in new[] { "startCheckGroup", "ersteAmpelCheckGroup", "seitenstrasseCheckGroup", "stopSignalCheckGroup",
-          "kreuzungCheckGroup", "kreisvortrittCheckGroup", "seitenstrasse2CheckGroup", "zweiteAmpelCheckGroup", "parkierenCheckGroup" })
+        foreach (string group in Scenes.scoreSequences.Select(seq => seq.group))
           line("  " + group.Replace("CheckGroup", "") + " " + string.Concat(score.Get<Image[]>(group).Select(i => i.sprite == null ? "?" : i.sprite.name == "check" ? "v" : "x"))
             + " at x " + ui.transform.Find(group).GetComponent<RectTransform>().anchoredPosition3D.x);
     }

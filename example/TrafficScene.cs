@@ -27,7 +27,7 @@ public static partial class Scenes
     };
   }
 
-    // the ten lights of a crossroad at (x, z), and their switch on the player's road at switchZ
+  // the ten lights of a crossroad at (x, z), and their switch on the player's road at switchZ
   private static TrafficLightSwitchController TrafficLightSet(float x, float z, float switchZ)
   {
     const TLColor R = TLColor.RED, Y = TLColor.YELLOW, G = TLColor.GREEN;

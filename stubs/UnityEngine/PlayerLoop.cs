@@ -76,13 +76,6 @@ namespace UnityEngine
       sceneForNewObjects = default(Scene);
     }
 
-    public static void Run(float seconds)
-    {
-      int steps = (int)Math.Round(seconds / stepSeconds);
-      for (int i = 0; i < steps && !Application.quitRequested; i++)
-        Step();
-    }
-
     public static void Step()
     {
       frameCount++;
