@@ -13,19 +13,7 @@ public class AITrafficTests
     return UnityEngine.Object.Instantiate(Prefab(), new Vector3(x, 0f, z), Quaternion.Euler(0f, heading, 0f), null).GetComponent<AICarStateController>();
   }
 
-  private static string State(AICarStateController car) { return car.Get<AICarState>("currentState").name; }
-
-  private static TrafficLightController Light(string name)
-  {
-    return UnityEngine.Object.FindObjectsOfType<TrafficLightController>().First(l => l.name == name);
-  }
-
-  private static Sim Until(Sim sim, Func<bool> condition, float seconds)
-  {
-    for (int i = 0; i < seconds * 10 && !condition(); i++)
-      sim.Run("wait 0.1");
-    return sim;
-  }
+  public static string State(AICarStateController car) { return car.Get<AICarState>("currentState").name; }
 
   [Fact]
   public void SpawnedCarsDriveTurnWithBlinkersAndStopAtRed()
@@ -41,11 +29,11 @@ public class AITrafficTests
     foreach (AICarStateController spawned in UnityEngine.Object.FindObjectsOfType<AICarStateController>())
       UnityEngine.Object.Destroy(spawned.gameObject);
     sim.Run("wait 0.02");
-    Light("C2C3").Switch(1, TLColor.RED);
-    UnityEngine.Object.FindObjectsOfType<TurnSensor>().First(s => s.name == "AITurnSensor").ignoringPossible = false;
+    Sim.Named<TrafficLightController>("C2C3").Switch(1, TLColor.RED);
+    Sim.Named<TurnSensor>("AITurnSensor").ignoringPossible = false;
     AICarStateController car = Car(-70f, 158f, 90f);
     sim.Run("wait 0.02");
-    Until(sim, () => car.motion == Motion.STANDING, 20f);
+    sim.Until(() => car.motion == Motion.STANDING, 20f);
     Assert.Equal("AICarState_WaitForGreenTrafficLight", State(car));
     Assert.InRange(car.transform.position.x, -16f, -15.2f);
     Assert.Equal("lights-on", car.transform.Find("LightStop").GetComponent<Renderer>().sharedMaterial.name);
@@ -54,7 +42,7 @@ public class AITrafficTests
     Assert.NotEqual(blink, car.transform.Find("LightTurnRightFront").GetComponent<Renderer>().sharedMaterial.name);
     Assert.Equal("lights-off", car.transform.Find("LightTurnLeftFront").GetComponent<Renderer>().sharedMaterial.name);
 
-    Light("C2C3").Switch(1, TLColor.GREEN);
+    Sim.Named<TrafficLightController>("C2C3").Switch(1, TLColor.GREEN);
     sim.Run("wait 5");
     Assert.Equal(180f, car.transform.eulerAngles.y, 1);
     Assert.Equal(-6f, car.transform.position.x, 1);
@@ -85,7 +73,7 @@ public class AITrafficTests
     sim.Run("wait 25");
     Assert.False(hidden == null);
     Assert.True(Vector3.Distance(hidden.transform.position, sim.Position()) < 120f);
-    Until(sim, () => hidden == null, 40f);
+    sim.Until(() => hidden == null, 40f);
     Assert.True(hidden == null);
     Assert.False(visible == null);
   }

@@ -7,8 +7,6 @@ using Xunit;
 
 public class ClassicTests
 {
-  private static CarController Named(string name) { return UnityEngine.Object.FindObjectsOfType<CarController>().First(c => c.name == name); }
-
   // the classic scene with none of its cars
   private static Sim Empty()
   {
@@ -22,31 +20,24 @@ public class ClassicTests
     return sim.Run("wait 2.1");
   }
 
-  private static Sim Until(Sim sim, Func<bool> condition, float seconds)
-  {
-    for (int i = 0; i < seconds * 10 && !condition(); i++)
-      sim.Run("wait 0.1");
-    return sim;
-  }
-
   [Fact]
   public void PlayerDrivesAndTurnsWhileClassicCarsStopAtTheirSignAndGiveWay()
   {
     Sim sim = new Sim(classic: true).Run("wait 0.2\npress Return\npress S\npress H\npress D\nhold UpArrow\nwait 9");
     PlayerController player = Sim.Find<PlayerController>();
     Assert.Contains("movement=STRAIGHT", player.infoPanel.text);
-    CarController stopCar = Named("StopRoadCar1");
-    Until(sim, () => stopCar.motion == Motion.STANDING, 20f);
+    CarController stopCar = Sim.Named<CarController>("StopRoadCar1");
+    sim.Until(() => stopCar.motion == Motion.STANDING, 20f);
     Assert.Equal(267.7f, stopCar.transform.position.z, 0);
     sim.Run("wait 6.5");
     Assert.Equal(Motion.STANDING, stopCar.motion);
     sim.Run("wait 1");
     Assert.NotEqual(Motion.STANDING, stopCar.motion);
-    Until(sim, () => player.GetMovement() == Movement.TURN, 10f);
-    Until(sim, () => player.GetMovement() == Movement.STRAIGHT, 10f);
+    sim.Until(() => player.GetMovement() == Movement.TURN, 10f);
+    sim.Until(() => player.GetMovement() == Movement.STRAIGHT, 10f);
     Assert.Equal(90f, player.transform.eulerAngles.y, 1);
     Assert.Equal(200f, player.transform.position.z, 1);
-    Until(sim, () => stopCar.motion == Motion.STANDING, 10f);
+    sim.Until(() => stopCar.motion == Motion.STANDING, 10f);
     Assert.InRange(stopCar.transform.position.z, 290f, 291f);
   }
 
@@ -59,8 +50,8 @@ public class ClassicTests
     Assert.Equal(0f, player.transform.eulerAngles.y, 1);
     player.transform.position = new Vector3(0f, 0f, 90f);
     sim.Run("wait 1.5\npress RightArrow");
-    Until(sim, () => player.GetMovement() == Movement.TURN, 10f);
-    Until(sim, () => player.GetMovement() == Movement.STRAIGHT, 10f);
+    sim.Until(() => player.GetMovement() == Movement.TURN, 10f);
+    sim.Until(() => player.GetMovement() == Movement.STRAIGHT, 10f);
     Assert.Equal(90f, player.transform.eulerAngles.y, 1);
     Assert.Equal(120f, player.transform.position.z, 1);
   }
@@ -69,17 +60,17 @@ public class ClassicTests
   public void CarStopsAtRedStartsOnGreenStopsForThePlayerAndSlowsBehindASlowerCar()
   {
     Sim sim = Empty();
-    TrafficLightController light = UnityEngine.Object.FindObjectsOfType<TrafficLightController>().First(l => l.name == "C2C3");
+    TrafficLightController light = Sim.Named<TrafficLightController>("C2C3");
     light.Switch(1, TLColor.RED);
     CarController car = Scenes.ClassicCar("Car", -120f, 300f, 90f);
-    Until(sim.Run("wait 0.1"), () => car.motion == Motion.STANDING, 30f);
+    sim.Run("wait 0.1").Until(() => car.motion == Motion.STANDING, 30f);
     Assert.Equal(-54.3f, car.transform.position.x, 0);
     light.Switch(1, TLColor.GREEN);
     sim.Run("wait 1");
     Assert.Equal(Motion.ACCELERATING, car.motion);
 
     CarController behind = Scenes.ClassicCar("BehindThePlayer", 0f, -20f, 0f);
-    Until(sim.Run("wait 0.1"), () => behind.motion == Motion.STANDING, 10f);
+    sim.Run("wait 0.1").Until(() => behind.motion == Motion.STANDING, 10f);
     Assert.InRange(behind.transform.position.z, -6f, -3f);
 
     CarController slow = Scenes.ClassicCar("Slow", 0f, 300f, 90f, 2f), fast = Scenes.ClassicCar("Fast", -30f, 300f, 90f);
@@ -96,9 +87,9 @@ public class ClassicTests
     CarController secondary = Scenes.ClassicCar("Secondary", 96f, 245f, 0f);
     sim.Run("hold RightArrow\nwait 4\nrelease RightArrow");
     Assert.Equal(Direction.RIGHT, secondary.GetTurnDirection());
-    Until(sim, () => secondary.motion == Motion.STANDING, 10f);
+    sim.Until(() => secondary.motion == Motion.STANDING, 10f);
     Assert.Equal(288.7f, secondary.transform.position.z, 0);
-    Until(sim, () => main.transform.position.x > 97.5f, 40f);
+    sim.Until(() => main.transform.position.x > 97.5f, 40f);
     sim.Run("wait 1.6");
     Assert.Equal(Motion.STANDING, secondary.motion);
     sim.Run("wait 8");
@@ -107,9 +98,9 @@ public class ClassicTests
     CarController west = Scenes.ClassicCar("Main2", 160f, 307f, 270f, 2f);
     CarController left = Scenes.ClassicCar("SecondaryLeft", 96f, 245f, 0f);
     sim.Run("hold LeftArrow\nwait 4\nrelease LeftArrow");
-    Until(sim, () => left.motion == Motion.STANDING, 10f);
+    sim.Until(() => left.motion == Motion.STANDING, 10f);
     Assert.Equal(288.7f, left.transform.position.z, 0);
-    Until(sim, () => west.transform.position.x < 102.6f, 60f);
+    sim.Until(() => west.transform.position.x < 102.6f, 60f);
     sim.Run("wait 2.5");
     Assert.NotEqual(Motion.STANDING, left.motion);
 
@@ -117,7 +108,7 @@ public class ClassicTests
     CarController turning = Scenes.ClassicCar("Main2Left", 132f, 307f, 270f);
     sim.Run("hold LeftArrow\nwait 4\nrelease LeftArrow");
     Assert.Equal(Direction.LEFT, turning.GetTurnDirection());
-    Until(sim, () => turning.motion == Motion.STANDING, 10f);
+    sim.Until(() => turning.motion == Motion.STANDING, 10f);
     Assert.Equal(112.3f, turning.transform.position.x, 0);
   }
 
@@ -126,13 +117,13 @@ public class ClassicTests
   {
     Sim sim = Empty();
     CarController north = Scenes.ClassicCar("North", 246f, 275f, 0f), south = Scenes.ClassicCar("South", 254f, 330f, 180f);
-    Until(sim.Run("wait 0.1"), () => north.motion == Motion.STANDING && south.motion == Motion.STANDING, 10f);
+    sim.Run("wait 0.1").Until(() => north.motion == Motion.STANDING && south.motion == Motion.STANDING, 10f);
     Assert.Equal(290.7f, north.transform.position.z, 0);
     Assert.Equal(315.3f, south.transform.position.z, 0);
     sim.Run("wait 10");
     Assert.Equal(Motion.STANDING, north.motion);
     CarController priority = Scenes.ClassicCar("Priority", 200f, 300f, 90f);
-    Until(sim, () => priority.transform.position.x > 244.5f, 20f);
+    sim.Until(() => priority.transform.position.x > 244.5f, 20f);
     sim.Run("wait 1.9");
     Assert.Equal(Motion.STANDING, north.motion);
     sim.Run("wait 0.3");
@@ -146,11 +137,11 @@ public class ClassicTests
     Sim sim = Empty();
     CarController blocker = Scenes.ClassicCar("InTheRing", 396f, 299f, 90f, 0f);
     CarController first = Scenes.ClassicCar("First", 402f, 250f, 0f), second = Scenes.ClassicCar("Second", 402f, 235f, 0f);
-    Until(sim.Run("wait 0.1"), () => first.motion == Motion.STANDING && second.motion == Motion.STANDING, 20f);
+    sim.Run("wait 0.1").Until(() => first.motion == Motion.STANDING && second.motion == Motion.STANDING, 20f);
     Assert.Equal(285.7f, first.transform.position.z, 0);
     Assert.Equal(278.1f, second.transform.position.z, 0);
     blocker.StartMoving();
-    Until(sim, () => first.motion != Motion.STANDING, 10f);
+    sim.Until(() => first.motion != Motion.STANDING, 10f);
     Assert.True(first.transform.position.z > 285f);
     Assert.Equal(Motion.STANDING, second.motion);
   }

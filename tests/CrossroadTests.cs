@@ -19,25 +19,25 @@ public class CrossroadTests
     public bool waitForCrossroadPermission { get; set; }
   }
 
-  private static T Named<T>(string name) where T : Component
+  // the Simulator scene without the cars that the west spawn sends
+  private static Sim WithoutWestTraffic()
   {
-    return UnityEngine.Object.FindObjectsOfType<T>().First(c => c.name == name);
+    Sim sim = new Sim().Run("wait 0.2\npress Return");
+    UnityEngine.Object.Destroy(Sim.Named<CarSpawn>("CarSpawnWest").gameObject);
+    return sim;
   }
-
-  private static string State(AICarStateController car) { return car.Get<AICarState>("currentState").name; }
 
   [Fact]
   public void CarWaitsForPermissionWhileAHigherPriorityCarPassesAndTheNextQueuesBehind()
   {
-    Sim sim = new Sim().Run("wait 0.2\npress Return");
-    UnityEngine.Object.Destroy(Named<CarSpawn>("CarSpawnWest").gameObject);
+    Sim sim = WithoutWestTraffic();
     AICarStateController north = AITrafficTests.Car(61.75f, 110f, 0f);
     sim.Run("wait 2");
     AICarStateController east1 = AITrafficTests.Car(20f, 158f, 90f), east2 = AITrafficTests.Car(10f, 158f, 90f);
     sim.Run("wait 9");
     Assert.True(east1.waitForCrossroadPermission);
-    Assert.Equal("WaitForCrossroadPermission", State(east1));
-    Assert.Equal("AICarState_WaitForFrontVehicle", State(east2));
+    Assert.Equal("WaitForCrossroadPermission", AITrafficTests.State(east1));
+    Assert.Equal("AICarState_WaitForFrontVehicle", AITrafficTests.State(east2));
     Assert.Same(east2, east1.rearVehicle);
     Assert.Same(east1, east2.frontVehicle);
     Assert.True(north.transform.position.z > 158f);
@@ -48,7 +48,7 @@ public class CrossroadTests
     Assert.False(east1.waitForCrossroadPermission);
     Assert.True(east1.transform.position.x > 70f);
     Assert.Null(east2.frontVehicle);
-    Assert.Equal("AICarState_MoveForward", State(east2));
+    Assert.Equal("AICarState_MoveForward", AITrafficTests.State(east2));
   }
 
   [Fact]
@@ -56,8 +56,8 @@ public class CrossroadTests
   {
     Sim sim = new Sim().Run("wait 0.1\npress Return");
     TrafficControl_Crossroad crossroad = Sim.Find<TrafficControl_Crossroad>();
-    TrafficControl_Agent eastAgent = Named<TrafficControl_Agent>("AgentEastbound"), northAgent = Named<TrafficControl_Agent>("AgentNorthbound");
-    TrafficControl_Crossroad_Route east = Named<TrafficControl_Crossroad_Route>("RouteEastbound"), north = Named<TrafficControl_Crossroad_Route>("RouteNorthbound");
+    TrafficControl_Agent eastAgent = Sim.Named<TrafficControl_Agent>("AgentEastbound"), northAgent = Sim.Named<TrafficControl_Agent>("AgentNorthbound");
+    TrafficControl_Crossroad_Route east = Sim.Named<TrafficControl_Crossroad_Route>("RouteEastbound"), north = Sim.Named<TrafficControl_Crossroad_Route>("RouteNorthbound");
     Func<float, float, Vehicle> at = (x, z) => new Vehicle { position = new Vector3(x, 0f, z) };
 
     RouteRequest pendingNorth = new RouteRequest(northAgent, north, at(61.75f, 140f));
@@ -89,8 +89,7 @@ public class CrossroadTests
   [Fact]
   public void DecisionsFollowTheLightsTheFrontCarAndTheTurn()
   {
-    Sim sim = new Sim().Run("wait 0.2\npress Return");
-    UnityEngine.Object.Destroy(Named<CarSpawn>("CarSpawnWest").gameObject);
+    Sim sim = WithoutWestTraffic();
     AICarStateController car = AITrafficTests.Car(200f, 100f, 90f);
     sim.Run("wait 0.1");
     var red = ScriptableObject.CreateInstance<AICarStateTransitionDecision_RedTrafficLightAhead>();
@@ -145,27 +144,26 @@ public class CrossroadTests
   [Fact]
   public void StatesChangeByTheirTransitionsAndTheMarkerKeepsTheState()
   {
-    Sim sim = new Sim().Run("wait 0.2\npress Return");
-    UnityEngine.Object.Destroy(Named<CarSpawn>("CarSpawnWest").gameObject);
+    Sim sim = WithoutWestTraffic();
     AICarStateController car = AITrafficTests.Car(200f, 100f, 90f);
     sim.Run("wait 3");
-    Assert.Equal("AICarState_MoveForward", State(car));
+    Assert.Equal("AICarState_MoveForward", AITrafficTests.State(car));
     float stopX = car.transform.position.x + 15f;
     car.trafficLightStopPoint = new Vector3(stopX, 0f, 100f);
     car.trafficLightNumber = 1;
     car.OnTrafficLightSwitch(TLColor.RED, TLColor.YELLOW);
     sim.Run("wait 0.02");
-    Assert.Equal("AICarState_WaitForGreenTrafficLight", State(car));
+    Assert.Equal("AICarState_WaitForGreenTrafficLight", AITrafficTests.State(car));
     Assert.Equal(Motion.STOPPING, car.motion);
     sim.Run("wait 8");
     Assert.Equal(Motion.STANDING, car.motion);
     Assert.InRange(car.transform.position.x, stopX - 2.6f, stopX - 2.2f);
     car.OnTrafficLightSwitch(TLColor.GREEN, TLColor.YELLOW);
     sim.Run("wait 0.02");
-    Assert.Equal("AICarState_MoveForward", State(car));
+    Assert.Equal("AICarState_MoveForward", AITrafficTests.State(car));
     car.waitForCrossroadPermission = true;
     sim.Run("wait 0.02");
-    Assert.Equal("WaitForCrossroadPermission", State(car));
+    Assert.Equal("WaitForCrossroadPermission", AITrafficTests.State(car));
   }
 
   [Fact]

@@ -69,8 +69,7 @@ public class ScoringTests
     Assert.Equal(ScoreEventSequenceType.Kreisvortritt, logger.currentEventSequenceType);
     Assert.False(logger.GetDisplayedScoreList(ScoreEventSequenceType.Kreisvortritt)[5]);
     sim.Run("press LeftAlt");
-    for (int i = 0; i < 60 && !sim.Output.Trim().EndsWith("zurück! (Taste 'Alt')"); i++)
-      sim.Run("wait 0.1");
+    sim.Until(() => sim.Output.Trim().EndsWith("zurück! (Taste 'Alt')"), 6f);
     Assert.EndsWith("tutor: Setze den rechten Blinker zurück! (Taste 'Alt')", sim.Output.Trim());
     sim.Run("press LeftAlt");
     Assert.True(logger.GetDisplayedScoreList(ScoreEventSequenceType.Kreisvortritt)[5]);

@@ -1,6 +1,7 @@
 // Test helper: plays the game through example/ as the program does, on a script.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,9 +40,22 @@ public class Sim
     return Run("wait 0.2\npress Return\npress G\npress S\npress H\npress D");
   }
 
+  // runs the game a tenth of a second at a time until the condition holds, at most `seconds`
+  public Sim Until(Func<bool> condition, float seconds)
+  {
+    for (int i = 0; i < seconds * 10 && !condition(); i++)
+      Run("wait 0.1");
+    return this;
+  }
+
   public string Output { get { return output.ToString(); } }
 
   public static T Find<T>() where T : class { return Game.Find<T>(); }
+
+  public static T Named<T>(string name) where T : Component
+  {
+    return UnityEngine.Object.FindObjectsOfType<T>().First(c => c.name == name);
+  }
 }
 
 public static class SimExtensions

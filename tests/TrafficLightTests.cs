@@ -6,10 +6,7 @@ using Xunit;
 
 public class TrafficLightTests
 {
-  private static TrafficLightController Light(string name)
-  {
-    return UnityEngine.Object.FindObjectsOfType<TrafficLightController>().First(l => l.name == name);
-  }
+  private static TrafficLightController Light(string name) { return Sim.Named<TrafficLightController>(name); }
 
   private static bool Lit(TrafficLightController light, string lamp)
   {
@@ -19,9 +16,7 @@ public class TrafficLightTests
 
   private static Sim DriveUntil(Sim sim, float z)
   {
-    for (int i = 0; i < 1000 && sim.Position().z < z; i++)
-      sim.Run("wait 0.1");
-    return sim.Run("release UpArrow\nhold DownArrow\nwait 2\nrelease DownArrow");
+    return sim.Until(() => sim.Position().z >= z, 100f).Run("release UpArrow\nhold DownArrow\nwait 2\nrelease DownArrow");
   }
 
   private class Recorder : TrafficLigtSwitchEventHandler
@@ -43,8 +38,7 @@ public class TrafficLightTests
     DriveUntil(sim.Place(0f, 35f).Run("hold UpArrow"), 125f);
     Assert.Equal(new Vector3(0f, 0f, 148f), sim.Player().trafficLightStopPoint);
     ScoreEventLogger logger = (ScoreEventLogger)sim.Player().Get("logger");
-    for (int i = 0; i < 100 && light.GetCurrentColor(1) != TLColor.GREEN; i++)
-      sim.Run("wait 0.1");
+    sim.Until(() => light.GetCurrentColor(1) == TLColor.GREEN, 10f);
     Assert.True(Lit(light, "green1") && !Lit(light, "red1") && !Lit(light, "yellow1"));
     Assert.True(logger.GetDisplayedScoreList(ScoreEventSequenceType.ErsteAmpel)[4]);
 
@@ -108,7 +102,7 @@ public class TrafficLightTests
   public void PedestrianWaitsAtItsOwnLightUntilGreenThenWalksOn()
   {
     Sim sim = new Sim().Drive().Run("wait 8");
-    PedestrianController walker = UnityEngine.Object.FindObjectsOfType<PedestrianController>().First(p => p.name == "Pedestrian1");
+    PedestrianController walker = Sim.Named<PedestrianController>("Pedestrian1");
     Assert.InRange(walker.transform.position.x, -8.5f, -7.5f);
     Assert.True(walker.GetComponent<Animation>().IsPlaying("idle"));
 
@@ -118,8 +112,7 @@ public class TrafficLightTests
     Assert.InRange(walker.transform.position.x, -8.5f, -7.5f);
 
     DriveUntil(sim.Place(0f, 95f).Run("hold UpArrow"), 105f);
-    for (int i = 0; i < 200 && Light("P1").GetCurrentColor(1) != TLColor.GREEN; i++)
-      sim.Run("wait 0.1");
+    sim.Until(() => Light("P1").GetCurrentColor(1) == TLColor.GREEN, 20f);
     sim.Run("wait 3");
     Assert.True(walker.transform.position.x > -4f);
     Assert.True(walker.GetComponent<Animation>().IsPlaying("walk"));
