@@ -69,10 +69,13 @@ public static partial class Scenes
       t.Item1.transform.rotation = Quaternion.Euler(0f, heading, 0f);
       t.Item1.Add<TrafficControl_Agent_Trigger>(("_type", t.Item2));
     }
-    // the vehicles announce their direction here
-    TurnSensor announce = TurnSensor(name + "TurnSensor", entry.x, entry.z, heading, go.transform);
-    announce.transform.position = entry + Quaternion.Euler(0f, heading, 0f) * new Vector3(0f, 0f, 6f);
-    announce.ignoringPossible = true;
+    // the vehicles announce their direction here, on a crossroad's approach
+    if (crossroad != null)
+    {
+      TurnSensor announce = TurnSensor(name + "TurnSensor", entry.x, entry.z, heading, go.transform);
+      announce.transform.position = entry + Quaternion.Euler(0f, heading, 0f) * new Vector3(0f, 0f, 6f);
+      announce.ignoringPossible = true;
+    }
     return go.Add<TrafficControl_Agent>(("_entry", entryTrigger.GetComponent<TrafficControl_Agent_Trigger>()),
       ("_exit", exitTrigger.GetComponent<TrafficControl_Agent_Trigger>()), ("vehicleStopPoint", stopPoint));
   }
@@ -88,6 +91,8 @@ public static partial class Scenes
     TurnSensor beforeLights = TurnSensor("AITurnSensor", -40f, 158f, 90f);
     beforeLights.ignoringPossible = true;
     beforeLights.rightTurn = QuarterTurn(-12f, 158f, 90f, 1, 6f);
+    // the lane to the lights keeps its cars in a queue: entered before the lights' area, left past the stop point
+    Agent("AgentLightsEastbound", null, V(-65f, 158f), V(-12f, 158f), V(-13f, 158f), 90f);
     GameObject west = Obj("CarSpawnWest", null, -120f, 158f);
     west.Add<CarSpawn>(("_spawnNumber", 5), ("_spawnOnStart", true), ("spawnPointList", new[] { Obj("SpawnPoint", west.transform, 0f, 0f, 90f).transform }),
       ("carList", prefabs), ("initialDelay", 1), ("minSpawnDelay", 3), ("maxSpawnDelay", 4));

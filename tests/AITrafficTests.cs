@@ -15,6 +15,14 @@ public class AITrafficTests
 
   public static string State(AICarStateController car) { return car.Get<AICarState>("currentState").name; }
 
+  // the Simulator scene without the cars that the west spawn sends
+  public static Sim WithoutWestTraffic()
+  {
+    Sim sim = new Sim().Run("wait 0.2\npress Return");
+    UnityEngine.Object.Destroy(Sim.Named<CarSpawn>("CarSpawnWest").gameObject);
+    return sim;
+  }
+
   [Fact]
   public void SpawnedCarsDriveTurnWithBlinkersAndStopAtRed()
   {
@@ -31,11 +39,13 @@ public class AITrafficTests
     sim.Run("wait 0.02");
     Sim.Named<TrafficLightController>("C2C3").Switch(1, TLColor.RED);
     Sim.Named<TurnSensor>("AITurnSensor").ignoringPossible = false;
-    AICarStateController car = Car(-70f, 158f, 90f);
+    AICarStateController car = Car(-70f, 158f, 90f), next = Car(-90f, 158f, 90f);
     sim.Run("wait 0.02");
-    sim.Until(() => car.motion == Motion.STANDING, 20f);
+    sim.Until(() => car.motion == Motion.STANDING && next.motion == Motion.STANDING, 20f);
     Assert.Equal("AICarState_WaitForGreenTrafficLight", State(car));
     Assert.InRange(car.transform.position.x, -16f, -15.2f);
+    Assert.Equal("AICarState_WaitForFrontVehicle", State(next));
+    Assert.Equal(car.transform.position.x - 4.6f - 3f, next.transform.position.x, 0);
     Assert.Equal("lights-on", car.transform.Find("LightStop").GetComponent<Renderer>().sharedMaterial.name);
     string blink = car.transform.Find("LightTurnRightFront").GetComponent<Renderer>().sharedMaterial.name;
     sim.Run("wait 0.5");
@@ -47,6 +57,23 @@ public class AITrafficTests
     Assert.Equal(180f, car.transform.eulerAngles.y, 1);
     Assert.Equal(-6f, car.transform.position.x, 1);
     Assert.True(car.transform.position.z < 150f);
+    Assert.Equal("AICarState_Turn", State(next));
+  }
+
+  [Fact]
+  public void CarThatHitTheStandingPlayerTurnsAtTheLightsAndDrivesOnAtItsEnginesSpeed()
+  {
+    Sim sim = WithoutWestTraffic().Place(-19f, 158f, 90f);
+    Sim.Named<TrafficLightController>("C2C3").Switch(1, TLColor.RED);
+    Sim.Named<TurnSensor>("AITurnSensor").ignoringPossible = false;
+    AICarStateController car = Car(-70f, 158f, 90f);
+    sim.Run("wait 0.02").Until(() => car.motion == Motion.STANDING, 20f);
+    Assert.InRange(car.transform.position.x, -24f, -23f);
+    Sim.Named<TrafficLightController>("C2C3").Switch(1, TLColor.GREEN);
+    sim.Until(() => car.transform.position.z < 140f, 20f);
+    float z = car.transform.position.z;
+    sim.Run("wait 2");
+    Assert.InRange(z - car.transform.position.z, 13f, 14.4f);
   }
 
   [Fact]
@@ -60,9 +87,11 @@ public class AITrafficTests
     Assert.Equal(Motion.STANDING, rear.motion);
     float x = rear.transform.position.x;
     Assert.True(x > 143f);
+    sim.Place(x + 4f, 158f, 90f).Run("wait 0.02").Place(0f, 0f);
     front.car.StartMovingStraight();
     sim.Run("wait 6");
     Assert.True(rear.transform.position.x > x + 5f);
+    Assert.Empty(sim.exceptions);
   }
 
   [Fact]

@@ -19,18 +19,10 @@ public class CrossroadTests
     public bool waitForCrossroadPermission { get; set; }
   }
 
-  // the Simulator scene without the cars that the west spawn sends
-  private static Sim WithoutWestTraffic()
-  {
-    Sim sim = new Sim().Run("wait 0.2\npress Return");
-    UnityEngine.Object.Destroy(Sim.Named<CarSpawn>("CarSpawnWest").gameObject);
-    return sim;
-  }
-
   [Fact]
   public void CarWaitsForPermissionWhileAHigherPriorityCarPassesAndTheNextQueuesBehind()
   {
-    Sim sim = WithoutWestTraffic();
+    Sim sim = AITrafficTests.WithoutWestTraffic();
     AICarStateController north = AITrafficTests.Car(61.75f, 110f, 0f);
     sim.Run("wait 2");
     AICarStateController east1 = AITrafficTests.Car(20f, 158f, 90f), east2 = AITrafficTests.Car(10f, 158f, 90f);
@@ -49,6 +41,7 @@ public class CrossroadTests
     Assert.True(east1.transform.position.x > 70f);
     Assert.Null(east2.frontVehicle);
     Assert.Equal("AICarState_MoveForward", AITrafficTests.State(east2));
+    Assert.Contains(Sim.Find<TrafficControl_Crossroad>().confirmedRouteRequestList, request => request.vehicle == east2);
   }
 
   [Fact]
@@ -89,7 +82,7 @@ public class CrossroadTests
   [Fact]
   public void DecisionsFollowTheLightsTheFrontCarAndTheTurn()
   {
-    Sim sim = WithoutWestTraffic();
+    Sim sim = AITrafficTests.WithoutWestTraffic();
     AICarStateController car = AITrafficTests.Car(200f, 100f, 90f);
     sim.Run("wait 0.1");
     var red = ScriptableObject.CreateInstance<AICarStateTransitionDecision_RedTrafficLightAhead>();
@@ -144,7 +137,7 @@ public class CrossroadTests
   [Fact]
   public void StatesChangeByTheirTransitionsAndTheMarkerKeepsTheState()
   {
-    Sim sim = WithoutWestTraffic();
+    Sim sim = AITrafficTests.WithoutWestTraffic();
     AICarStateController car = AITrafficTests.Car(200f, 100f, 90f);
     sim.Run("wait 3");
     Assert.Equal("AICarState_MoveForward", AITrafficTests.State(car));

@@ -1,5 +1,6 @@
 // Test helper: plays the game through example/ as the program does, on a script.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -18,10 +19,13 @@ public class Sim
 
   public readonly StringWriter output = new StringWriter();
   public readonly Game game;
+  // the exceptions that the scripts threw
+  public readonly List<Exception> exceptions = new List<Exception>();
 
   public Sim(bool classic = false, Language language = Language.GERMAN)
   {
     Config.language = language;
+    PlayerLoop.exceptionHandler = exceptions.Add;
     game = new Game(classic, output);
   }
 

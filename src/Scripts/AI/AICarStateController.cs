@@ -219,12 +219,15 @@ public class AICarStateController : MonoBehaviour, TrafficLigtSwitchEventHandler
 		Vector3 otherVehDir = otherVehicle.position - transform.position;
 		float dot = Vector3.Dot (transform.forward, otherVehDir);
 		if (dot > 0.5f) {
+			bool waiting = (_accidentVehicle != null);	// one waiting coroutine at a time
 			_accidentVehicle = otherVehicle;	// Front vehicle with accident
 			_car.StopImmediately ();
 			_stopPoint = transform.position;
 
 			// start permit waiting coroutine
-			StartCoroutine(CheckAccidentVehicle ());
+			if (!waiting) {
+				StartCoroutine(CheckAccidentVehicle ());
+			}
 		}
 	}
 

@@ -34,6 +34,11 @@ public class NPCCar : MonoBehaviour
     private Movement _movement;
 
     /// <summary>
+    /// Whether the car is moving straight (one loop at a time).
+    /// </summary>
+    private bool _movingForward;
+
+    /// <summary>
     /// Get carLength.
     /// </summary>
     public float length
@@ -184,11 +189,16 @@ public class NPCCar : MonoBehaviour
     /// </summary>
     private IEnumerator MoveForward()
     {
+        if( _movingForward )
+            yield break;
+
+        _movingForward = true;
 	    while( motion != Motion.STANDING && _movement == Movement.STRAIGHT )
         {
             _MoveForward();
             yield return null;
         }
+        _movingForward = false;
     }
 
     public void _MoveForward()

@@ -53,15 +53,20 @@ public class TrafficControl_Agent : MonoBehaviour {
         var routeRequest = new RouteRequest(this, route, vehicle);
         
         if (_routeRequestList.Count == 0 && _crossroad != null) {
-            var canPass = _crossroad.RequestRoute(routeRequest);
-            if (!canPass) {
-                vehicle.waitForCrossroadPermission = true;
-
-                vehicle.stopPoint = this.vehicleStopPoint;
-            }
+            _RequestRoute(routeRequest);
         }
         
         _routeRequestList.AddLast(routeRequest);
+    }
+
+    private void _RequestRoute(RouteRequest routeRequest) {
+
+        var canPass = _crossroad.RequestRoute(routeRequest);
+        if (!canPass) {
+            routeRequest.vehicle.waitForCrossroadPermission = true;
+
+            routeRequest.vehicle.stopPoint = this.vehicleStopPoint;
+        }
     }
 
     public void OnVehicleEnter(TrafficControl_Vehicle vehicle) {
@@ -88,10 +93,16 @@ public class TrafficControl_Agent : MonoBehaviour {
         vehicle.OnDirectionChange -= VehicleDirectionChangeEventHandler;
 
         RouteRequest routeRequest = _FindRouteRequest(vehicle);
+        bool first = _routeRequestList.Count > 0 && _routeRequestList.First.Value.vehicle == vehicle;
         _routeRequestList.Remove(routeRequest);
 
         if (_crossroad != null) {
             _crossroad.RemoveRoadRequest(routeRequest);
+
+            // the next queued request is handed on to the crossroad
+            if (first && _routeRequestList.Count > 0) {
+                _RequestRoute(_routeRequestList.First.Value);
+            }
         }
         
         _vehicleList.Remove(vehicle);
