@@ -113,6 +113,21 @@ public class ClassicTests
   }
 
   [Fact]
+  public void CarApproachingTheFirstCarOfItsLaneDrivesOnWhenThatCarLeavesTheLane()
+  {
+    Sim sim = Empty();
+    CarController front = Scenes.ClassicCar("Front", 85f, 300f, 90f, 2f), follower = Scenes.ClassicCar("Follower", 45f, 300f, 90f);
+    sim.Run("wait 0.1");
+    Assert.Equal(RoadSituation.APPROACHING_FRONT_CAR, follower.Get<RoadSituation>("roadSituation"));
+    sim.Until(() => front.transform.position.x > 98f, 20f);
+    float x = follower.transform.position.x;
+    sim.Run("wait 1");
+    Assert.Equal(RoadSituation.IDLE, follower.Get<RoadSituation>("roadSituation"));
+    Assert.True(follower.transform.position.x > x + 2f);
+    Assert.Empty(sim.exceptions);
+  }
+
+  [Fact]
   public void StopSignCrossroadReleasesTheWaitingSideRoadCarsAfterAPriorityCarLeaves()
   {
     Sim sim = Empty();

@@ -1061,7 +1061,12 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
     {
         if (debug) {Debug.Log(name + ": SetFrontCar:" + car.GetName());}
         frontCar = car;
-        if (car.GetCurrentEngineForceLimit() < currentEngineForceLimit)
+        if (car == null)
+        {
+            // No car ahead any more
+            if (roadSituation == RoadSituation.APPROACHING_FRONT_CAR) {roadSituation = RoadSituation.IDLE;}
+        }
+        else if (car.GetCurrentEngineForceLimit() < currentEngineForceLimit)
         {
             roadSituation = RoadSituation.APPROACHING_FRONT_CAR;
 
