@@ -98,8 +98,9 @@ public static partial class Scenes
     // two parallel lanes: LeftArrow / RightArrow change between them
     TurnSensor laneA = TurnSensor("LaneRightSensor", 0f, 55f, 0f);
     TurnSensor laneB = TurnSensor("LaneLeftSensor", -3.5f, 55f, 0f);
-    laneA.obligatoryTurn.controlPointList[0] = V(0f, 200f);
-    laneB.obligatoryTurn.controlPointList[0] = V(-3.5f, 200f);
+    // from z 200 one lane goes on: the right lane straight, the left one merging into it
+    laneA.obligatoryTurn = Turn(0f, V(0f, 200f), V(0f, 213f), V(0f, 227f), V(0f, 240f));
+    laneB.obligatoryTurn = Turn(0f, V(-3.5f, 200f), V(-3.5f, 220f), V(0f, 220f), V(0f, 240f));
     laneA.leftLane = laneB;
     laneB.rightLane = laneA;
 

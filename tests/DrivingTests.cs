@@ -89,6 +89,10 @@ public class DrivingTests
     sim.Run("wait 5");
     Assert.Equal(-3.5f, sim.Position().x, 2);
     Assert.Equal(0f, sim.Player().transform.eulerAngles.y, 2);
+    sim.Place(-3.5f, 186f).Run("wait 1.8\npress RightArrow\nwait 10");
+    Assert.Equal(0f, sim.Position().x, 2);
+    Assert.Equal(0f, sim.Player().transform.eulerAngles.y, 1);
+    Assert.True(sim.Position().z > 245f);
 
     sim.Place(0f, 236f).Run("wait 1\npress RightArrow\nwait 7");
     Assert.Equal(90f, sim.Player().transform.eulerAngles.y, 2);
