@@ -61,6 +61,9 @@ public class CrossroadTests
     Assert.True(crossroad.RequestRoute(new RouteRequest(northAgent, north, at(61.75f, 142f))));
     Assert.False(crossroad.RequestRoute(new RouteRequest(eastAgent, east, at(41f, 158f))));
     Assert.True(crossroad.RequestRoute(new RouteRequest(eastAgent, east, at(-4f, 158f))));
+    // a second confirmed higher-priority request close by refuses it, though the first is far enough
+    crossroad.confirmedRouteRequestList.Add(new RouteRequest(northAgent, north, at(61.75f, 100f)));
+    Assert.False(crossroad.RequestRoute(new RouteRequest(eastAgent, east, at(-4f, 158f))));
 
     crossroad.pendingRouteRequestList.Clear();
     crossroad.confirmedRouteRequestList.Clear();

@@ -59,6 +59,9 @@ public class ScoringTests
       Assert.Equal(blinkerOn, Logger(sim).GetDisplayedScoreList(ScoreEventSequenceType.ErsteAmpel)[0]);
       Assert.True(Logger(sim).GetDisplayedScoreList(ScoreEventSequenceType.ErsteAmpel)[1]);
     }
+    // the look to the left after the green light is not scored before the light is green
+    sim.Run("press Delete");
+    Assert.False(Logger(sim).GetDisplayedScoreList(ScoreEventSequenceType.ErsteAmpel)[5]);
   }
 
   [Fact]
@@ -102,6 +105,7 @@ public class ScoringTests
     logger.Log(ScoreEventType.LOOK_AT_LEFT_WINDOW);
     logger.Log(ScoreEventType.SWITCH_RIGHT_BLINKER_ON);
     logger.Log(ScoreEventType.GREEN_TRAFFIC_LIGHT_ON);
+    Assert.False(logger.GetErsteAmpelScoreList()[5]);
     logger.Log(ScoreEventType.LOOK_AT_LEFT_WINDOW);
     Assert.Equal(new[] { true, false, false, false, true, true, false }, logger.GetErsteAmpelScoreList());
   }

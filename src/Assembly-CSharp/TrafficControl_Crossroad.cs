@@ -100,7 +100,6 @@ public class TrafficControl_Crossroad : MonoBehaviour {
           else {
             Debug.Log("The car must stop because of the confirmed request");
             Debug.Log("But the distance is big enough. So the higher priority car will pass the crossroad before the lowe priority car approaches it.");
-            return true;
           }
         }
       }

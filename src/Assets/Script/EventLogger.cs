@@ -94,21 +94,25 @@ public class ScoreEventLogger: ScriptableObject {
 		
 		int leftMostSolvedCriticalEventIdx = -1;
 		int rightMostUnsolvedCriticalEventIdx = scores.Length + 1;
+		int firstUnsolvedCriticalEventIdx = scores.Length + 1;
 		for (int i = 0; i < sequence.Length; i++) {
 			if (sequence[i].type == ScoreEventType.PASS_BY_CRITICAL_POINT || sequence[i].critical)
 				if (scores[i])
 					leftMostSolvedCriticalEventIdx = i + 1;
 			// If we solve all critical events we can solve non critical events from Event1 to Event4 exclude
 			if (sequence[i].type == ScoreEventType.PASS_BY_CRITICAL_POINT || sequence[i].critical)
-				if (!scores[i])
+				if (!scores[i]) {
 					rightMostUnsolvedCriticalEventIdx = i;
+					firstUnsolvedCriticalEventIdx = Mathf.Min(firstUnsolvedCriticalEventIdx, i);
+				}
 		}
 
 		int leftIdx = Mathf.Max(0, leftMostSolvedCriticalEventIdx);
 		int rightIdx = Mathf.Min(scores.Length - 1, rightMostUnsolvedCriticalEventIdx);
 
 		for (int i = leftIdx; i <= rightIdx; i++) {
-			if (sequence[i].type == scoreEventType && !scores[i]) {
+			// an event after an unsolved critical event is not scored yet
+			if (sequence[i].type == scoreEventType && !scores[i] && i <= firstUnsolvedCriticalEventIdx) {
 				scores[i] = true;
 				if (sequence[i].type != ScoreEventType.PASS_BY_CRITICAL_POINT) {
 					// process missed events

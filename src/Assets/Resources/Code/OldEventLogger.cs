@@ -198,7 +198,7 @@ public class OldEventLogger {
 			if (isCriticalEvents[i] && list[i]) {
 				leftMostSolvedCriticalEventIdx = i + 1;
 			}
-			if (isCriticalEvents[i] && !list[i]) {
+			if (isCriticalEvents[i] && !list[i] && rightMostUnsolvedCriticalEventIdx > list.Length) {
 				rightMostUnsolvedCriticalEventIdx = i;
 			}  
 		}
