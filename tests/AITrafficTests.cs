@@ -41,7 +41,7 @@ public class AITrafficTests
     Sim.Named<TurnSensor>("AITurnSensor").ignoringPossible = false;
     AICarStateController car = Car(-70f, 158f, 90f), next = Car(-90f, 158f, 90f);
     sim.Run("wait 0.02");
-    sim.Until(() => car.motion == Motion.STANDING && next.motion == Motion.STANDING, 20f);
+    sim.Until(() => car.motion == Motion.STANDING && next.motion == Motion.STANDING, 25f);
     Assert.Equal("AICarState_WaitForGreenTrafficLight", State(car));
     Assert.InRange(car.transform.position.x, -16f, -15.2f);
     Assert.Equal("AICarState_WaitForFrontVehicle", State(next));
@@ -58,6 +58,16 @@ public class AITrafficTests
     Assert.Equal(-6f, car.transform.position.x, 1);
     Assert.True(car.transform.position.z < 150f);
     Assert.Equal("AICarState_Turn", State(next));
+  }
+
+  [Fact]
+  public void PassingTheSpawnAgainReplacesItsEarlierSpawning()
+  {
+    Sim sim = WithoutWestTraffic();
+    // the player passes the south spawn twice, 3 s apart
+    foreach (float wait in new[] { 3f, 4f })
+      sim.Place(0f, 20f).Run("wait 0.1").Place(0f, 0f).Run("wait " + wait);
+    Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<AICarStateController>().Length);
   }
 
   [Fact]

@@ -78,7 +78,7 @@ public class CarEngine
     /// <param name="stoppingDistance">Stopping distance.</param>
     public void StopAfterDistance( float stoppingDistance )
     {
-        _mg = speed * speed / (2f * stoppingDistance);
+        _mg = _speed * _speed / (2f * stoppingDistance);
         _motion = Motion.STOPPING;
     }
 

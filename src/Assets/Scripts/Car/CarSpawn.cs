@@ -102,6 +102,8 @@ public class CarSpawn : MonoBehaviour
 
     public void StartSpawn( bool immediateStart )
     {
+        if( spawnCoroutine != null )
+            StopCoroutine( spawnCoroutine );
         spawnCoroutine = Spawn( immediateStart );
         StartCoroutine( spawnCoroutine );
     }
