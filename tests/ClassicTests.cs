@@ -20,6 +20,13 @@ public class ClassicTests
     return sim.Run("wait 2.1");
   }
 
+  // runs the game until the car has made its next turn
+  private static void UntilTurned(Sim sim, Car car)
+  {
+    sim.Until(() => car.GetMovement() == Movement.TURN, 10f);
+    sim.Until(() => car.GetMovement() == Movement.STRAIGHT, 10f);
+  }
+
   [Fact]
   public void PlayerDrivesAndTurnsWhileClassicCarsStopAtTheirSignAndGiveWay()
   {
@@ -33,8 +40,7 @@ public class ClassicTests
     Assert.Equal(Motion.STANDING, stopCar.motion);
     sim.Run("wait 1");
     Assert.NotEqual(Motion.STANDING, stopCar.motion);
-    sim.Until(() => player.GetMovement() == Movement.TURN, 10f);
-    sim.Until(() => player.GetMovement() == Movement.STRAIGHT, 10f);
+    UntilTurned(sim, player);
     Assert.Equal(90f, player.transform.eulerAngles.y, 1);
     Assert.Equal(200f, player.transform.position.z, 1);
     sim.Until(() => stopCar.motion == Motion.STANDING, 10f);
@@ -45,15 +51,31 @@ public class ClassicTests
   public void ClassicPlayerTurnsWithTheArrowsAndChangesLane()
   {
     Sim sim = Empty().Run("press S\npress H\npress D\nhold UpArrow\nwait 11\npress LeftArrow\nwait 4");
+    Build.Sensor("NorthTurnSensor", 25f, 120f, 1f, 10f, "TurnSensor").Add<TurnSensorController>(("obligatoryTurnPossible", true),
+      ("obligatoryTurnAngle", 0f), ("obligatoryTurnX", 45f), ("obligatoryTurnY", 135f), ("startObligatoryTurnDist", 21.21f));
     PlayerController player = Sim.Find<PlayerController>();
     Assert.Equal(-3.6f, player.transform.position.x, 1);
     Assert.Equal(0f, player.transform.eulerAngles.y, 1);
     player.transform.position = new Vector3(0f, 0f, 90f);
     sim.Run("wait 1.5\npress RightArrow");
-    sim.Until(() => player.GetMovement() == Movement.TURN, 10f);
-    sim.Until(() => player.GetMovement() == Movement.STRAIGHT, 10f);
+    UntilTurned(sim, player);
     Assert.Equal(90f, player.transform.eulerAngles.y, 1);
     Assert.Equal(120f, player.transform.position.z, 1);
+    // an obligatory turn to the north ends on the new lane
+    UntilTurned(sim, player);
+    Assert.Equal(0f, player.transform.eulerAngles.y, 1);
+    Assert.Equal(45f, player.transform.position.x, 2);
+  }
+
+  [Fact]
+  public void ClassicPlayerStopsWithTheEngineAndReversesInR()
+  {
+    Sim sim = Empty().Run("press S\npress H\npress D\nhold UpArrow\nwait 3\nrelease UpArrow\npress S\nwait 3");
+    PlayerController player = Sim.Find<PlayerController>();
+    Assert.Equal(Motion.STANDING, player.GetMotion());
+    float z = player.transform.position.z;
+    sim.Run("press P\npress S\npress R\nhold UpArrow\nwait 2");
+    Assert.True(player.transform.position.z < z - 1f);
   }
 
   [Fact]
@@ -68,6 +90,12 @@ public class ClassicTests
     light.Switch(1, TLColor.GREEN);
     sim.Run("wait 1");
     Assert.Equal(Motion.ACCELERATING, car.motion);
+    // red again once the car is within half its length of the stop point: it stops at once
+    sim.Until(() => car.transform.position.x > -53f, 5f);
+    light.Switch(1, TLColor.RED);
+    sim.Run("wait 1");
+    Assert.Equal(Motion.STANDING, car.motion);
+    Assert.InRange(car.transform.position.x, -53f, -52f);
 
     CarController behind = Scenes.ClassicCar("BehindThePlayer", 0f, -20f, 0f);
     sim.Run("wait 0.1").Until(() => behind.motion == Motion.STANDING, 10f);
@@ -110,6 +138,17 @@ public class ClassicTests
     Assert.Equal(Direction.LEFT, turning.GetTurnDirection());
     sim.Until(() => turning.motion == Motion.STANDING, 10f);
     Assert.Equal(112.3f, turning.transform.position.x, 0);
+  }
+
+  [Fact]
+  public void CarTurningToTheSouthEndsOnItsNewLane()
+  {
+    Sim sim = Empty();
+    CarController turning = Scenes.ClassicCar("Main2Left", 132f, 307f, 270f);
+    sim.Run("hold LeftArrow\nwait 4\nrelease LeftArrow");
+    UntilTurned(sim, turning);
+    Assert.Equal(180f, turning.transform.eulerAngles.y, 1);
+    Assert.Equal(92f, turning.transform.position.x, 2);
   }
 
   [Fact]

@@ -365,7 +365,8 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         {
             Debug.Log(name + ".CalcStoppingParams() stopPointDist=" + stopPointDist);
         }
-        mg = (speed * speed) / (2 * stopPointDist);
+        // a stop point within half the car's length: stop at once
+        mg = (speed * speed) / (2 * Mathf.Max(stopPointDist, 0.1f));
     }
 
     protected Direction CalcTurnDir()
@@ -899,9 +900,14 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 yParam = targetY;
                 xParam = transform.position.x;
             }
+            else if (targetAngle == 0f || targetAngle == 180f || targetAngle == 360f)
+            {
+                xParam = targetX;
+                yParam = transform.position.z;
+            }
             else
             {
-                float tg3 = Mathf.Tan(targetAngle * Mathf.Deg2Rad);
+                float tg3 = Mathf.Tan((90f - targetAngle) * Mathf.Deg2Rad);
                 float b3 = targetY - tg3 * targetX;
                 xParam = transform.position.x;
                 yParam = tg3 * xParam + b3;
@@ -1059,7 +1065,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
 
     public void SetFrontCar(Car car)
     {
-        if (debug) {Debug.Log(name + ": SetFrontCar:" + car.GetName());}
+        if (debug) {Debug.Log(name + ": SetFrontCar:" + (car == null ? "null" : car.GetName()));}
         frontCar = car;
         if (car == null)
         {

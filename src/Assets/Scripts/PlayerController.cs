@@ -638,8 +638,8 @@ public class PlayerController : MonoBehaviour, TrafficLigtSwitchEventHandler, Ca
 		}
 		// Если ручник не нажат.
 		else {
-			// Если двигатель запущен.
-			if (engineState == EngineState.STARTED) {
+			// Если двигатель запущен или машина тормозит.
+			if (engineState == EngineState.STARTED || motion == Motion.DECELERATING) {
 				// При ограничении максимальной скорости меньше, чем текущая, начать торможение.
 				if (maxEngineForce < currentEngineForceLimit) {
 					currentEngineForceLimit = maxEngineForce;
@@ -704,7 +704,7 @@ public class PlayerController : MonoBehaviour, TrafficLigtSwitchEventHandler, Ca
 		}
 		// Рассчет расстояния пройденного за один шаг.
 		Vector3 pos = transform.position;
-		transform.Translate(Vector3.forward * speed * Time.deltaTime);
+		transform.Translate(Vector3.forward * speed * (engineMode == EngineMode.BACKWARDS ? -1 : 1) * Time.deltaTime);
 		float distance = Vector3.Distance(pos, transform.position);
 		
 		return distance;
@@ -754,8 +754,12 @@ public class PlayerController : MonoBehaviour, TrafficLigtSwitchEventHandler, Ca
 				y = targetY;
 				x = transform.position.x;
 			}
+			else if (targetAngle == 0f || targetAngle == 180f || targetAngle == 360f) {
+				x = targetX;
+				y = transform.position.z;
+			}
 			else {
-				float k = Mathf.Tan(targetAngle * Mathf.Deg2Rad);
+				float k = Mathf.Tan((90f - targetAngle) * Mathf.Deg2Rad);
 				float b = targetY - k * targetX;
 				x = transform.position.x;
 				y = k * x + b;
