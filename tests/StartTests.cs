@@ -112,6 +112,8 @@ public class StartTests
       tutor.PlayMessage(TutorMessage.NONE, false);
       sim.Run("wait 0.1");
       Assert.EndsWith("tutor: hidden", sim.Output.Trim());
+      sim.Until(() => panel.warningText.enabled, 1f);
+      Assert.False(panel.warningText.enabled);
     }
     finally
     {

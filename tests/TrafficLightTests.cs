@@ -19,6 +19,17 @@ public class TrafficLightTests
     return sim.Until(() => sim.Position().z >= z, 100f).Run("release UpArrow\nhold DownArrow\nwait 2\nrelease DownArrow");
   }
 
+  // a car-tagged box on the player's road
+  private static GameObject OtherCar(float z)
+  {
+    GameObject car = new GameObject("OtherCar");
+    car.tag = "Car";
+    car.AddComponent<Rigidbody>();
+    car.AddComponent<BoxCollider>();
+    car.transform.position = new Vector3(0f, 0f, z);
+    return car;
+  }
+
   private class Recorder : TrafficLigtSwitchEventHandler
   {
     public int trafficLightNumber { get; set; }
@@ -42,6 +53,9 @@ public class TrafficLightTests
     Assert.True(Lit(light, "green1") && !Lit(light, "red1") && !Lit(light, "yellow1"));
     Assert.True(logger.GetDisplayedScoreList(ScoreEventSequenceType.ErsteAmpel)[4]);
 
+    // a car entering the area after the player keeps the lights cycling
+    OtherCar(100f);
+    sim.Run("wait 0.1");
     float timeTillSwitch = Sim.Find<TrafficLightSwitchController>().timeTillSwitch;
     sim.Run("press F1\nwait 10");
     Assert.Equal(timeTillSwitch, Sim.Find<TrafficLightSwitchController>().timeTillSwitch);
@@ -83,11 +97,7 @@ public class TrafficLightTests
     Assert.Contains("tutor warning: Die Ampel stand auf Rot!", sim.Output);
     int warnings = sim.Output.Split("tutor warning").Length;
 
-    GameObject car = new GameObject("OtherCar");
-    car.tag = "Car";
-    car.AddComponent<Rigidbody>();
-    car.AddComponent<BoxCollider>();
-    car.transform.position = new Vector3(0f, 0f, 140f);
+    GameObject car = OtherCar(140f);
     sim.Run("wait 0.1");
     car.transform.position = new Vector3(0f, 0f, 170f);
     sim.Run("wait 0.1");

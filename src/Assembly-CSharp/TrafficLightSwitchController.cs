@@ -63,7 +63,7 @@ public class TrafficLightSwitchController : MonoBehaviour {
 
   private void OnTriggerEnter(Collider other)
   {
-    isActive    = other.CompareTag ("Player");
+    isActive    = isActive || other.CompareTag ("Player");
   }
 
   private void Start ()

@@ -199,7 +199,7 @@ public class BezierCurvePath
     Vector3 start, Vector3 destPosition, float destAngle, float changeLineDistance)
   {
     float x2c, z2c;
-    if (Mathf.Abs(destAngle) < 0.1f || Mathf.Abs(destAngle) == 180.0f)
+    if (Mathf.Abs(destAngle) < 0.1f || Mathf.Abs(Mathf.Abs(destAngle) - 180.0f) < 0.1f)
     {
       x2c = destPosition.x;
       float x1 = start.x;

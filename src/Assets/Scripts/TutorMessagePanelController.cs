@@ -46,6 +46,7 @@ public class TutorMessagePanelController : MonoBehaviour
     public void Hide()
     {
         this.backgroundImage.enabled = false;
+        this.mode = TutorMessagePanelMode.NORMAL;
         this.warningImage.enabled = false;
         this.warningMessageText.enabled = false;
         this.warningText.enabled = false;

@@ -373,7 +373,7 @@ public class PlayerCar : MonoBehaviour, TrafficLigtSwitchEventHandler, TrafficCo
 			yield return null;
 		}
 		transform.position = currentPath.GetPoint(1f);
-		transform.Rotate(0f, transform.rotation.eulerAngles.y - currentPath.GetAngle(1f) + (engine.mode == EngineMode.BACKWARDS ? 180 : 0), 0f);
+		transform.Rotate(0f, currentPath.GetAngle(1f) - transform.rotation.eulerAngles.y - (engine.mode == EngineMode.BACKWARDS ? 180 : 0), 0f);
 
 		steeringWheelAngleDelta = 0f;
 

@@ -5,6 +5,7 @@ public class WaitForParkingSensor: MonoBehaviour {
 	[SerializeField] private ScoreEventLogger logger;
 	private GameController gameController;
 	private TutorController tutor;
+	private bool waiting;
 	
 	// Use this for initialization
 	void Start () {
@@ -13,12 +14,13 @@ public class WaitForParkingSensor: MonoBehaviour {
 	}
 	
 	private void OnTriggerEnter(Collider other) {
-		if (other.CompareTag("Player")) {
+		if (other.CompareTag("Player") && !waiting) {
 			StartCoroutine(_WaitForParking());
 		}
 	}
 
 	private IEnumerator _WaitForParking() {
+		waiting = true;
 		int firstParkingEventIdx = 6;
 		WaitForSeconds waitFor1Second = new WaitForSeconds(1);
 		yield return waitFor1Second;
@@ -32,6 +34,7 @@ public class WaitForParkingSensor: MonoBehaviour {
 			} 
 			yield return waitFor1Second;
 		}
+		waiting = false;
 	}
 
 	protected bool _IsParked(int firstParkingEventIdx, bool[] scoreList) {

@@ -68,8 +68,8 @@ public class TutorMessageListDE : TutorMessageList
 
 		tutorMessageList[61] = string.Empty;
 		
-		tutorMessageList[2] =	"Beachte bitte die Seitenstrasse weiter vorne! Bei Seitenstrassen lohnt es" +
-			                    "sich immer, besonders aufmerksam zu sein, denn schliesslich könnte jemand" +
+		tutorMessageList[2] =	"Beachte bitte die Seitenstrasse weiter vorne! Bei Seitenstrassen lohnt es " +
+			                    "sich immer, besonders aufmerksam zu sein, denn schliesslich könnte jemand " +
 			                    "den Vortritt missachten. So kannst du einen möglichen Unfall verhindern!";
 		
 		tutorMessageList[5] =	"Bei einer Stoppstrasse musst du anhalten, egal ob aus den anderen Richtungen " +
