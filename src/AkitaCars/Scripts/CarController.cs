@@ -6,8 +6,8 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
     [SerializeField] protected float changeSpeed;
     [SerializeField] protected bool debug;
 
-    public float currentEngineForceLimit = 5f;
-    public float maxEngineForce = 5f;
+    public float currentEngineForceLimit = DEFAULT_MAX_ENGINE_FORCE;
+    public float maxEngineForce = DEFAULT_MAX_ENGINE_FORCE;
     public Motion motion = Motion.ACCELERATING;
 
     public const float STOP_DURATION = 7f;
@@ -173,7 +173,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         {
             if (motion != Motion.STOPPING && roadSituation != RoadSituation.APPROACHING_STOP) 
             {
-                stopTimer = 7f; // Время, на которое будет остановлена машина на остановке
+                stopTimer = STOP_DURATION; // Время, на которое будет остановлена машина на остановке
                 StopSignSensorController ssc = other.GetComponent<StopSignSensorController>();
                 SetStopPoint(ssc.stopPoint);
                 BeginStopping();
@@ -242,7 +242,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         {
             AutoPilot();
             BlinkTurnLamps();
-            if (hitCar != null && Vector3.Distance(GetPosition(), hitCar.GetPosition()) > 3f)
+            if (hitCar != null && Vector3.Distance(GetPosition(), hitCar.GetPosition()) > Config.CARS_MIN_DIST)
             {
                 currentEngineForceLimit = hitCar.GetCurrentEngineForceLimit();
                 motion = Motion.ACCELERATING;
@@ -283,8 +283,8 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                     }
                     else if 
                     (
-                    d > turnParameters.startTurnDist - 0.5f 
-                    && d < turnParameters.startTurnDist + 0.5f
+                    d > turnParameters.startTurnDist - TURN_DIST_DEVIATION 
+                    && d < turnParameters.startTurnDist + TURN_DIST_DEVIATION
                     )
                     {
                         mustTurn = false;
@@ -476,7 +476,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         {
             changeLineParamsCalculated = true;
             changeLinePhase = 1;
-            turnDirection = ((int)changeLineParameters.direction == 0 ? -1 : 1);
+            turnDirection = (changeLineParameters.direction == Direction.LEFT ? -1 : 1);
             finalDirection = changeLineParameters.angle;
             roadWidth = changeLineParameters.roadWidth;
 
@@ -508,7 +508,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 {
                     deltaBeta = 0f;
                 }
-                transform.Rotate(new Vector3(0f, (float)(deltaBeta * turnDirection), 0f));
+                transform.Rotate(new Vector3(0f, deltaBeta * turnDirection, 0f));
                 alpha -= deltaBeta;
                 pathLen -= Move();
             }
@@ -547,14 +547,14 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 {
                     deltaBeta = 0f;
                 }
-                transform.Rotate(new Vector3(0f, (float)(-deltaBeta * turnDirection), 0f));
+                transform.Rotate(new Vector3(0f, -deltaBeta * turnDirection, 0f));
                 alpha -= deltaBeta;
                 pathLen -= Move();
             }
             else
             {
                 changeLineParamsCalculated = false;
-                changeLineParameters.direction = (int)changeLineParameters.direction == 0 ? 
+                changeLineParameters.direction = changeLineParameters.direction == Direction.LEFT ? 
                     Direction.RIGHT : Direction.LEFT;
                 movement = Movement.STRAIGHT;
             }
@@ -666,7 +666,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
             if (nearestFrontCar != null){
                 if (debug)
                 {Debug.Log ("CarController.IsOvertakePossible(): nearestFrontCar=" + nearestFrontCar.GetName());}
-                if (Vector3.Distance(nearestFrontCar.GetPosition(), GetPosition()) < 22f)
+                if (Vector3.Distance(nearestFrontCar.GetPosition(), GetPosition()) < Config.CAR_BEGIN_SLOWDOWN_DIST)
                 {
                     return false;
                 }
@@ -681,9 +681,9 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 if (debug)
                 {
                     Debug.Log ("CarController.IsOvertakePossible(): nearestRearCar=" + nearestRearCar.GetName ());
-                    Debug.Log ("CarController.IsOvertakePossible(): Vector2.Distance (nearestCar.GetPosition (), GetPosition ())=" + Vector3.Distance ( nearestRearCar.GetPosition(), GetPosition ()) + " Config.CAR_BEGIN_SLOWDOWN_DIST " + 22);
+                    Debug.Log ("CarController.IsOvertakePossible(): Vector2.Distance (nearestCar.GetPosition (), GetPosition ())=" + Vector3.Distance ( nearestRearCar.GetPosition(), GetPosition ()) + " Config.CAR_BEGIN_SLOWDOWN_DIST " + Config.CAR_BEGIN_SLOWDOWN_DIST);
                 }
-                if (Vector3.Distance (nearestRearCar.GetPosition (), GetPosition ()) < 22f)
+                if (Vector3.Distance (nearestRearCar.GetPosition (), GetPosition ()) < Config.CAR_BEGIN_SLOWDOWN_DIST)
                 {
                     return false;
                 }
@@ -710,7 +710,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         {
             case RoadSituation.APPROACHING_FRONT_CAR:
                 float distance = Vector3.Distance(transform.position, frontCar.GetPosition());
-                if (distance <= 22f)
+                if (distance <= Config.CAR_BEGIN_SLOWDOWN_DIST)
                 {
                     roadSituation = RoadSituation.IDLE;
                     if (IsOvertakePossible())
@@ -734,7 +734,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
                 {
                     Debug.Log(name + ".stopPointDist=" + stopPointDist);
                 }
-                if (stopPointDist <= 30f)
+                if (stopPointDist <= Config.CAR_BEGIN_STOP_DIST)
                 {
                     roadSituation = RoadSituation.IDLE;
                     BeginStopping();
@@ -887,7 +887,7 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         }
 
 
-        transform.Rotate(new Vector3(0f, (float)deltaBeta, 0f));
+        transform.Rotate(new Vector3(0f, deltaBeta, 0f));
         pathLen -= Move();
 
         if (pathLen < 0f)
@@ -1037,24 +1037,24 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
         switch (roadDirection)
         {
             case (RoadDirection.DOWN):
-                _stopPoint = new Vector3(frontCarStopPoint.x, frontCarStopPoint.y, frontCarStopPoint.z + 3f + frontCarLength); 
+                _stopPoint = new Vector3(frontCarStopPoint.x, frontCarStopPoint.y, frontCarStopPoint.z + Config.CARS_MIN_DIST + frontCarLength); 
                 break;
 
             case (RoadDirection.LEFT):
-                _stopPoint = new Vector3(frontCarStopPoint.x - 3f - frontCarLength, frontCarStopPoint.y, frontCarStopPoint.z); 
+                _stopPoint = new Vector3(frontCarStopPoint.x - Config.CARS_MIN_DIST - frontCarLength, frontCarStopPoint.y, frontCarStopPoint.z); 
                 break;
 
             case (RoadDirection.RIGTH):
-                _stopPoint = new Vector3(frontCarStopPoint.x + 3f + frontCarLength, frontCarStopPoint.y, frontCarStopPoint.z); 
+                _stopPoint = new Vector3(frontCarStopPoint.x + Config.CARS_MIN_DIST + frontCarLength, frontCarStopPoint.y, frontCarStopPoint.z); 
                 break;
 
             case (RoadDirection.UP):
-                _stopPoint = new Vector3(frontCarStopPoint.x, frontCarStopPoint.y, frontCarStopPoint.z - 3f - frontCarLength); 
+                _stopPoint = new Vector3(frontCarStopPoint.x, frontCarStopPoint.y, frontCarStopPoint.z - Config.CARS_MIN_DIST - frontCarLength); 
                 break;
         }
 
         float stopPointDist = Vector3.Distance(transform.position, _stopPoint) - carLength / 2;
-        if (stopPointDist <= 30f) {BeginStopping();}
+        if (stopPointDist <= Config.CAR_BEGIN_STOP_DIST) {BeginStopping();}
         else {roadSituation = RoadSituation.APPROACHING_STOP;}
     }
 
@@ -1093,8 +1093,8 @@ public class CarController : MonoBehaviour, Car, TrafficLigtSwitchEventHandler
     public void StartMoving()
     {
         SwitchStopLights(false);
-        currentEngineForceLimit = 5f;
-        maxEngineForce = 5f;
+        currentEngineForceLimit = DEFAULT_MAX_ENGINE_FORCE;
+        maxEngineForce = DEFAULT_MAX_ENGINE_FORCE;
         motion = Motion.ACCELERATING;
         movement = Movement.STRAIGHT;
     }

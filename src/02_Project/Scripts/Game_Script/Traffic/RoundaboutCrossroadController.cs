@@ -39,7 +39,7 @@ public class RoundaboutCrossroadController : MonoBehaviour {
 
         } else {
 
-            float distance = (float)pendingCarListList[roadIdx].Count * 7.6f;
+            float distance = pendingCarListList[roadIdx].Count * 7.6f;
 
             Vector3 stopPoint;
             switch (roadIdx) {
