@@ -83,17 +83,17 @@ public class ScorePanelController : MonoBehaviour
 
     protected void HandleKeyPressEvents()
     {
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(Config.QUIT_APPLICATION_KEY))
         {
             this.Quit();
         }
 
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(Config.SHOW_SCORE_PANEL_KEY))
         {
             this.Show();
         }
 
-        if (Input.GetKeyDown(KeyCode.Return))
+        if (Input.GetKeyDown(Config.HIDE_SCORE_PANEL_KEY))
         {
             if (this.isWeiterButtonActive)
             {

@@ -116,12 +116,12 @@ public class HelpScreenController : MonoBehaviour
 
     protected void HandleKeyPressEvents()
     {
-        if (Input.GetKeyDown(KeyCode.F1))
+        if (Input.GetKeyDown(Config.SHOW_HELP_PANEL_KEY))
         {
             this.Show();
         }
 
-        if (Input.GetKeyDown(KeyCode.Return))
+        if (Input.GetKeyDown(Config.HIDE_HELP_PANEL_KEY))
         {
             this.Hide();
         }
