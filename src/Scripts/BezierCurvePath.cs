@@ -263,10 +263,10 @@ public class BezierCurvePath
   public float GetAngle(float t)
   {
     Vector3 dir = Bezier.GetFirstDerivative(_cp0, _cp1, _cp2, _cp3, t);
-    float cosA = Vector3.Angle(Vector3.forward, dir);
+    float angle = Vector3.Angle(Vector3.forward, dir);
     float sign = Mathf.Sign(Vector3.Cross(Vector3.forward, dir).y);
 
-    return cosA * sign;
+    return angle * sign;
   }
 
 

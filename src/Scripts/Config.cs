@@ -32,7 +32,7 @@ public class Config
 
   // in meters
   public const float CAR_AVERAGE_LENGTH = 4.6f;
-  // in meters; no cars can be nearer than MIN_CARS_DIST_
+  // in meters; no cars can be nearer than CARS_MIN_DIST
   public const int CARS_MIN_DIST = 3; // in meters
   // distances where cars must begin to slow down and stop (if there is no free space in front of)
   public const int CAR_BEGIN_STOP_DIST = 30;

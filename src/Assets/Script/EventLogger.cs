@@ -92,13 +92,13 @@ public class ScoreEventLogger: ScriptableObject {
 		ScoreEvent[] sequence = _scoreEventSet[currentEventSequenceType];
 		bool[] warnings = _warningsList[currentEventSequenceType];
 		
-		int leftMostSolvedCriticalEventIdx = -1;
+		int afterLastSolvedCriticalEventIdx = -1;
 		int rightMostUnsolvedCriticalEventIdx = scores.Length + 1;
 		int firstUnsolvedCriticalEventIdx = scores.Length + 1;
 		for (int i = 0; i < sequence.Length; i++) {
 			if (sequence[i].type == ScoreEventType.PASS_BY_CRITICAL_POINT || sequence[i].critical)
 				if (scores[i])
-					leftMostSolvedCriticalEventIdx = i + 1;
+					afterLastSolvedCriticalEventIdx = i + 1;
 			// If we solve all critical events we can solve non critical events from Event1 to Event4 exclude
 			if (sequence[i].type == ScoreEventType.PASS_BY_CRITICAL_POINT || sequence[i].critical)
 				if (!scores[i]) {
@@ -107,7 +107,7 @@ public class ScoreEventLogger: ScriptableObject {
 				}
 		}
 
-		int leftIdx = Mathf.Max(0, leftMostSolvedCriticalEventIdx);
+		int leftIdx = Mathf.Max(0, afterLastSolvedCriticalEventIdx);
 		int rightIdx = Mathf.Min(scores.Length - 1, rightMostUnsolvedCriticalEventIdx);
 
 		for (int i = leftIdx; i <= rightIdx; i++) {

@@ -10,7 +10,7 @@ public class AICarStateController : MonoBehaviour, TrafficLigtSwitchEventHandler
 	[SerializeField]
 	private float _standingDistance = 3f;
 	[SerializeField]
-	private float _movingDistance = 5f;	  // Before AI driver accelerate start the car, the front car must be moving distanceToMove away
+	private float _movingDistance = 5f;	  // Before AI driver accelerate start the car, the front car must be moving movingDistance away
 	private Vector3 _stopPoint = Vector3.zero;
 	private Vector3 _trafficLightStopPoint = Vector3.zero;
 	private int _trafficLightNumber = -1;
@@ -28,7 +28,7 @@ public class AICarStateController : MonoBehaviour, TrafficLigtSwitchEventHandler
 	private TLColor _currentTrafficLightColor;
 	private TLColor _previousTrafficLightColor;
 	private bool _waitForCrossroadPermission = false;
-	private const float movingDistanceCoef = 3f;	// Car start moving after front car is distanceToMove * movingDistanceCoef from this car.
+	private const float movingDistanceCoef = 3f;	// Car start moving after front car is movingDistance * movingDistanceCoef from this car.
 	private TrafficControl_Vehicle _accidentVehicle = null;
 
 	public bool waitForCrossroadPermission {

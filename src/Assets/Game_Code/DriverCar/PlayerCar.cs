@@ -171,7 +171,7 @@ public class PlayerCar : MonoBehaviour, TrafficLigtSwitchEventHandler, TrafficCo
 		logger.Log(ScoreEventType.SPEED_BECAME_ZERO);
 	}
 		
-	// INTERFACE TrafficControl_Vehicle
+	// INTERFACE TrafficLigtSwitchEventHandler
 	public Vector3 trafficLightStopPoint { get; set; }
 
 	public int trafficLightNumber {
@@ -283,8 +283,8 @@ public class PlayerCar : MonoBehaviour, TrafficLigtSwitchEventHandler, TrafficCo
 					}
 				} else if (_movement == Movement.TURN) {
 					StopCoroutine(moveAlongPathCoroutine);
-					var e = turnSensor.obligatoryTurn.controlPointList[3];
-					if (Vector3.Distance(transform.position, e) >= changeLineDist) {
+					var turnEndPos = turnSensor.obligatoryTurn.controlPointList[3];
+					if (Vector3.Distance(transform.position, turnEndPos) >= changeLineDist) {
 						// Turn to Turn
 					    path = BezierCurvePath.CreateTurnToTurnChangeLinePath(currentPath, currentPathT, changeLineDist, nextTurnSensor.obligatoryTurn, ref destTurnT); 
 						nextMovement = Movement.TURN;

@@ -40,7 +40,7 @@ public class PlayerCarEngine : ScriptableObject
 
     [SerializeField] private float _prevMaxEngineForce = DEFAULT_MAX_ENGINE_FORCE;
 
-    public event HandbrakeOn OnHandbrakeOff;
+    public event HandbrakeOff OnHandbrakeOff;
 
     public event HandbrakeOn OnHandbrakeOn;
 

@@ -147,40 +147,31 @@ public class OldEventLogger {
 	}
 	
 	public bool[] GetStartScoreList(){
-		bool[] whites = {eventList[0][0],  eventList[0][2], eventList[0][4], eventList[0][6], eventList[0][7], eventList[0][8], eventList[0][9], eventList[0][10]};
-		return whites;
+		return new bool[] {eventList[0][0],  eventList[0][2], eventList[0][4], eventList[0][6], eventList[0][7], eventList[0][8], eventList[0][9], eventList[0][10]};
 	}
 	public bool[] GetErsteAmpelScoreList(){
-		bool[] whites = {eventList[1][0],  eventList[1][1], eventList[1][2], eventList[1][3], eventList[1][4], eventList[1][5], eventList[1][7]};
-		return whites;
+		return new bool[] {eventList[1][0],  eventList[1][1], eventList[1][2], eventList[1][3], eventList[1][4], eventList[1][5], eventList[1][7]};
 	}
 	public bool[] GetSeitenstrasse1ScoreList(){
-		bool[] whites = {eventList[2][0]};
-		return whites;
+		return new bool[] {eventList[2][0]};
 	}
 	public bool[] GetStopSignalScoreList(){
-		bool[] whites = {eventList[3][0],  eventList[3][1], eventList[3][2], eventList[3][3], eventList[3][4], eventList[3][7]};
-		return whites;
+		return new bool[] {eventList[3][0],  eventList[3][1], eventList[3][2], eventList[3][3], eventList[3][4], eventList[3][7]};
 	}
 	public bool[] GetKrezungGeradeausScoreList(){
-		bool[] whites = {eventList[4][0],  eventList[4][1]};
-		return whites;
+		return new bool[] {eventList[4][0],  eventList[4][1]};
 	}
 	public bool[] GetKreisvortrittScoreList(){
-		bool[] whites = {eventList[5][0],  eventList[5][1], eventList[5][2], eventList[5][3], eventList[5][4], eventList[5][7]};
-		return whites;
+		return new bool[] {eventList[5][0],  eventList[5][1], eventList[5][2], eventList[5][3], eventList[5][4], eventList[5][7]};
 	}
 	public bool[] GetSeitenstrasse2ScoreList(){
-		bool[] whites = {eventList[6][0]};
-		return whites;
+		return new bool[] {eventList[6][0]};
 	}
 	public bool[] GetZweiteAmpelScoreList(){
-		bool[] whites = {eventList[7][0],  eventList[7][1], eventList[7][2], eventList[7][3], eventList[7][4], eventList[7][5], eventList[7][6], eventList[7][8]};
-		return whites;
+		return new bool[] {eventList[7][0],  eventList[7][1], eventList[7][2], eventList[7][3], eventList[7][4], eventList[7][5], eventList[7][6], eventList[7][8]};
 	}
 	public bool[] GetParkirenScoreList(){
-		bool[] whites = {eventList[8][0],  eventList[8][1],  eventList[8][2], eventList[8][3],  eventList[8][5],  eventList[8][6],  eventList[8][7], eventList[8][8], eventList[8][9]};
-		return whites;
+		return new bool[] {eventList[8][0],  eventList[8][1],  eventList[8][2], eventList[8][3],  eventList[8][5],  eventList[8][6],  eventList[8][7], eventList[8][8], eventList[8][9]};
 	}
 	
 	public void Log(ScoreEventType scoreEvent) {
@@ -192,19 +183,19 @@ public class OldEventLogger {
 		ScoreEventType[] sequence = eventSeq [currentEventSequenceIdx];
 		bool[] isCriticalEvents = isCriticalEvent [currentEventSequenceIdx];
 		
-		int leftMostSolvedCriticalEventIdx = -1;
-		int rightMostUnsolvedCriticalEventIdx = list.Length + 1;
+		int afterLastSolvedCriticalEventIdx = -1;
+		int firstUnsolvedCriticalEventIdx = list.Length + 1;
 		for (int i = 0; i < list.Length; i++) {
 			if (isCriticalEvents[i] && list[i]) {
-				leftMostSolvedCriticalEventIdx = i + 1;
+				afterLastSolvedCriticalEventIdx = i + 1;
 			}
-			if (isCriticalEvents[i] && !list[i] && rightMostUnsolvedCriticalEventIdx > list.Length) {
-				rightMostUnsolvedCriticalEventIdx = i;
+			if (isCriticalEvents[i] && !list[i] && firstUnsolvedCriticalEventIdx > list.Length) {
+				firstUnsolvedCriticalEventIdx = i;
 			}  
 		}
 		
-		int l = Mathf.Max(0, leftMostSolvedCriticalEventIdx);
-		int r = Mathf.Min(list.Length - 1, rightMostUnsolvedCriticalEventIdx);
+		int l = Mathf.Max(0, afterLastSolvedCriticalEventIdx);
+		int r = Mathf.Min(list.Length - 1, firstUnsolvedCriticalEventIdx);
 
 		for (int i = l; i <= r; i++)
 		{

@@ -6,7 +6,7 @@ public class CrossroadController : MonoBehaviour {
 
     public virtual void OnCarEnter(Car car) {
 
-        Debug.Log("CrossroadController.OnCarLeft(" + car + ")");
+        Debug.Log("CrossroadController.OnCarEnter(" + car + ")");
     }
 
     public virtual void OnCarLeft(Car car) {

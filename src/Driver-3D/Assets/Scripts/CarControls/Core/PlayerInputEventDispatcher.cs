@@ -24,7 +24,7 @@ public class PlayerInputEventDispatcher : ScriptableObject
 	public delegate void MustSwitchHandbrake();
 	public event MustSwitchHandbrake OnMustSwitchHandbrake;
 	public delegate void MustSwitchHeadlight();
-	public event MustSwitchLeftBlinker OnMustSwitchHeadlight;
+	public event MustSwitchHeadlight OnMustSwitchHeadlight;
 	public delegate void MustSwitchLeftBlinker();
 	public event MustSwitchLeftBlinker OnMustSwitchLeftBlinker;
 	public delegate void MustSwitchRightBlinker();
